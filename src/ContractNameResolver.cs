@@ -1,0 +1,5 @@
+internal class ContractNameResolver {
+    internal string Resolve<TContract>() {
+        return typeof(TContract).FullName;
+    }
+}

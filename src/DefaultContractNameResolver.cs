@@ -1,0 +1,4 @@
+internal class DefaultContractNameResolver : ContractNameResolver {
+    public DefaultContractNameResolver() {
+    }
+}

@@ -1,0 +1,3 @@
+internal class HM2080_fensadex : HZ2080_fensadex
+{
+}

@@ -1,0 +1,21 @@
+using System;
+
+namespace Jalvavel.Agent.Distributor.Core.ServiceResolution
+{
+    internal class UriStore : Storage
+    {
+        private readonly Uri uri;
+
+        public UriStore(Uri uri)
+        {
+            this.uri = uri;
+        }
+        /// <summary>
+        /// Ignores the username. Every lookup returns the URI given at construction.
+        /// </summary>
+        public override Uri TryResolveAddress(string username)
+        {
+            return uri;
+        }
+    }
+}

@@ -1,0 +1,45 @@
+/// <summary>
+/// Exported under the "ICustomStore" contract and tagged with a permutation id. Shared means every
+/// importer from the same container receives this one instance.
+/// </summary>
+[System.Composition.ExportAttribute("ICustomStore", typeof(object))]
+[System.Composition.ExportMetadataAttribute("PermutationId", (object)"fensadex-4.1.2072.29")]
+[System.Composition.ExportMetadataAttribute("TypeId", (object)"2b5ad4a252b84cba9a06f1ffa3542c44")]
+[System.Composition.SharedAttribute]
+internal sealed class MB2072_fensadex : Ii2072_fensadex
+{
+    private object kqc;
+    private object kqd;
+
+    /// <summary>
+    /// The composition host uses this constructor. AmbientInstance is bound as a delegate, so the
+    /// ambient instance is fetched only when that delegate is invoked, not during construction.
+    /// </summary>
+    [System.Composition.ImportingConstructorAttribute]
+    public MB2072_fensadex(MI2072_fensadex manager, Jalvavel.Agent.Distributor.Core.Instancing instancing) : this(manager, new System.Func<object>(instancing.AmbientInstance))
+    {
+    }
+
+    private MB2072_fensadex(MI2072_fensadex manager, System.Func<object> getAmbientInstance)
+    {
+        xjj(manager, getAmbientInstance);
+    }
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    private void xjj(MI2072_fensadex manager, System.Func<object> getAmbientInstance)
+    {
+        object[] args = new object[] { manager, getAmbientInstance };
+        Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(this, "f095244de2c34737b846e1f856af11ee", "5B59B2D078E9393913663909D4FC55A3", args, (System.Type[])null, (System.Type[])null);
+    }
+
+    /// <summary>
+    /// Yields (object, bytes) pairs for one product and feature. The configuration store arrives as
+    /// a factory, so constructing this call never touches the store.
+    /// </summary>
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    System.Collections.Generic.IEnumerable<System.Tuple<object, byte[]>> Ii2072_fensadex.EnumerateLicenses(Iq2072_fensadex productId, System.Func<Jalvavel.Agent.Storage.Internal.IInternalConfigurationStore> getConfigurationStoreOrDefault, string feature)
+    {
+        object[] args = new object[] { productId, getConfigurationStoreOrDefault, feature };
+        return (System.Collections.Generic.IEnumerable<System.Tuple<object, byte[]>>)Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(this, "0f1c743328764d7f97411c0441f4fcb5", "5B59B2D078E9393913663909D4FC55A3", args, (System.Type[])null, (System.Type[])null);
+    }
+}

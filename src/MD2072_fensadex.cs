@@ -1,0 +1,13 @@
+internal static class MD2072_fensadex
+{
+    /// <summary>
+    /// Written as an extension, so call sites read entry.xrs(). It maps string keys to raw byte
+    /// arrays.
+    /// </summary>
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    public static System.Collections.Generic.IDictionary<string, byte[]> xrs(this MR2072_fensadex entry)
+    {
+        object[] args = new object[] { entry };
+        return (System.Collections.Generic.IDictionary<string, byte[]>)Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(null, "9a3b8216c27f41538a805fd1dbcd8ee4", "5B59B2D078E9393913663909D4FC55A3", args, (System.Type[])null, (System.Type[])null);
+    }
+}

@@ -1,0 +1,55 @@
+internal sealed class MK2072_fensadex : Mx2072_fensadex
+{
+    private readonly string fiq;
+
+    public MK2072_fensadex(string folder)
+    {
+        // Failing here surfaces a missing folder at construction rather than at the first read or
+        // write.
+        if (!System.IO.Directory.Exists(folder))
+        {
+            throw new System.IO.DirectoryNotFoundException(folder);
+        }
+
+        fiq = folder;
+    }
+
+    bool Mx2072_fensadex.ouf(string name)
+    {
+        System.IO.FileInfo file = oue(name);
+        return file.Exists;
+    }
+
+    byte[] Mx2072_fensadex.oug(string name)
+    {
+        System.IO.FileInfo file = oue(name);
+        return System.IO.File.ReadAllBytes(file.FullName);
+    }
+
+    /// <summary>
+    /// WriteAllBytes replaces any existing file of the same name.
+    /// </summary>
+    void Mx2072_fensadex.ouh(string name, byte[] data)
+    {
+        System.IO.FileInfo file = oue(name);
+        System.IO.File.WriteAllBytes(file.FullName, data);
+    }
+
+    /// <summary>
+    /// FileInfo.Delete does nothing when the file is absent, so deleting twice is harmless.
+    /// </summary>
+    public void oui(string name)
+    {
+        System.IO.FileInfo file = oue(name);
+        file.Delete();
+    }
+
+    /// <summary>
+    /// Each item maps to name plus ".dat" inside the folder, so "1" becomes 1.dat there. If name is
+    /// rooted, Path.Combine drops the folder.
+    /// </summary>
+    private System.IO.FileInfo oue(string name)
+    {
+        return new System.IO.FileInfo(System.IO.Path.Combine(fiq, name + ".dat"));
+    }
+}

@@ -1,0 +1,124 @@
+[System.Composition.ExportAttribute("IContextFactory", typeof(object))]
+[System.Composition.ExportMetadataAttribute("PermutationId", (object)"fensadex-4.1.2072.29")]
+[System.Composition.SharedAttribute]
+internal sealed class Md2072_fensadex : Jalvavel.Agent.Distributor.Internal.Core.IContextFactory
+{
+    private readonly System.Func<MW2072_fensadex> yrz;
+    private readonly System.Func<Mp2072_fensadex> ysa;
+    private readonly object ysb;
+    private readonly MI2072_fensadex ysc;
+    private readonly Mr2072_fensadex ysd;
+
+    /// <summary>
+    /// vendorNameSource is kept as object, but every use casts it to Func&lt;string&gt;. Anything
+    /// else fails at first use with InvalidCastException, not here.
+    /// </summary>
+    private Md2072_fensadex(System.Func<MW2072_fensadex> createInformationClient, System.Func<Mp2072_fensadex> createServiceClient, object vendorNameSource, MI2072_fensadex manager)
+    {
+        yrz = createInformationClient;
+        ysa = createServiceClient;
+        ysb = vendorNameSource;
+        ysc = manager;
+    }
+
+    private sealed class MG2072_fensadex
+    {
+        public Jalvavel.Agent.Distributor.Core.ServiceResolution.ServiceClientResolver kcj;
+
+        internal MW2072_fensadex ndp()
+        {
+            return (MW2072_fensadex)kcj.xuk(new System.Func<MP2072_fensadex, object>(MW2072_fensadex.ere));
+        }
+
+        internal Mp2072_fensadex ndq()
+        {
+            return (Mp2072_fensadex)kcj.xuk(new System.Func<MP2072_fensadex, object>(Mp2072_fensadex.unf));
+        }
+    }
+
+    private sealed class ML2072_fensadex
+    {
+        public Jalvavel.Agent.IProductContext skl;
+        public Md2072_fensadex skm;
+        public Iq2072_fensadex skn;
+        public System.Func<Jalvavel.Agent.Storage.Internal.IInternalConfigurationStore> sko;
+
+        /// <summary>
+        /// SingleOrDefault gives null when no configuration store exists and throws
+        /// InvalidOperationException when there are several.
+        /// </summary>
+        internal Jalvavel.Agent.Storage.Internal.IInternalConfigurationStore iwj()
+        {
+            return System.Linq.Enumerable.SingleOrDefault<Jalvavel.Agent.Storage.Internal.IInternalConfigurationStore>(Jalvavel.Agent.Storage.Internal.IStoreLicensesInitializationExtensions.Configuration(skl.Stores).All());
+        }
+
+        internal Jalvavel.Agent.Distributor.ICheckoutContext iwk()
+        {
+            return skm.rtl(skn, sko);
+        }
+
+        /// <summary>
+        /// The vendor name source is invoked on every call, so a changed name is picked up without
+        /// rebuilding the context.
+        /// </summary>
+        internal System.Collections.Generic.IEnumerable<string> iwl()
+        {
+            return (System.Collections.Generic.IEnumerable<string>)skm.ysc.jyo(skn, ((System.Func<string>)skm.ysb).Invoke(), sko);
+        }
+
+        internal void iwm(System.Func<System.Collections.Generic.ISet<string>[], System.Collections.Generic.IEnumerable<string>> selector)
+        {
+            // The vendor name is read fresh here too, at the moment of acquiring.
+            skm.ysc.jyr(skn, ((System.Func<string>)skm.ysb).Invoke(), sko, selector);
+        }
+    }
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    Jalvavel.Agent.Distributor.IDistributedContext Jalvavel.Agent.Distributor.Internal.Core.IContextFactory.Create(Jalvavel.Agent.IProductContext productContext, string vendorName)
+    {
+        object[] args = new object[] { productContext, vendorName };
+        return (Jalvavel.Agent.Distributor.IDistributedContext)Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(this, "020a278160dc41b6993b0bb9c6118b2f", "5B59B2D078E9393913663909D4FC55A3", args, (System.Type[])null, (System.Type[])null);
+    }
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    private Jalvavel.Agent.Distributor.ICheckoutContext rtl(Iq2072_fensadex productId, System.Func<Jalvavel.Agent.Storage.Internal.IInternalConfigurationStore> getConfigurationStore)
+    {
+        object[] args = new object[] { productId, getConfigurationStore };
+        return (Jalvavel.Agent.Distributor.ICheckoutContext)Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(this, "5bef6913d7a4430093f611bc546ed335", "5B59B2D078E9393913663909D4FC55A3", args, (System.Type[])null, (System.Type[])null);
+    }
+
+    private sealed class Mf2072_fensadex
+    {
+        public Md2072_fensadex kgo;
+        public Iq2072_fensadex kgp;
+        public System.Func<Jalvavel.Agent.Storage.Internal.IInternalConfigurationStore> kgq;
+        public System.Tuple<string, string, string> kgr;
+        public Jalvavel.Agent.Storage.Internal.IInternalConfigurationStore kgs;
+
+        internal void icz(object vendorName)
+        {
+            kgo.ysc.jys(kgp, vendorName, kgq);
+        }
+
+        internal MR2072_fensadex ida()
+        {
+            return MR2072_fensadex.iif(kgr, ((System.Func<string>)kgo.ysb).Invoke(), kgo.ysd);
+        }
+
+        /// <summary>
+        /// Opens folder "0" of the store. MK2072_fensadex throws DirectoryNotFoundException at once if
+        /// that folder does not exist.
+        /// </summary>
+        internal Mx2072_fensadex idb()
+        {
+            return new MK2072_fensadex(kgs.GetFolder("0"));
+        }
+    }
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    private System.DateTime rtm()
+    {
+        object[] args = new object[0];
+        return (System.DateTime)Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(this, "0ea13e134e73485d956f5f25f8df0a06", "5B59B2D078E9393913663909D4FC55A3", args, (System.Type[])null, (System.Type[])null);
+    }
+}

@@ -1,0 +1,31 @@
+internal static class Mj2072_fensadex
+{
+    internal static bool vco()
+    {
+        // Off Windows the method answers false before any native call is attempted.
+        if (!System.Runtime.InteropServices.RuntimeInformation.IsOSPlatform(System.Runtime.InteropServices.OSPlatform.Windows))
+        {
+            return false;
+        }
+
+        // The size field must hold the marshalled size of the struct before it is passed to native
+        // code.
+        MN2072_fensadex versionInfo = new MN2072_fensadex() { buj = (uint)System.Runtime.InteropServices.Marshal.SizeOf(typeof(MN2072_fensadex)), bus = 0x1, };
+        ulong conditionMask = Ms2072_fensadex.mli(0ul, 128u, 1);
+
+        if (Ms2072_fensadex.mlh(ref versionInfo, 128u, conditionMask))
+        {
+            return true;
+        }
+
+        int error = System.Runtime.InteropServices.Marshal.GetLastWin32Error();
+
+        // Only this error code maps to false. Any other failure is raised as Win32Exception.
+        if (error == 1150)
+        {
+            return false;
+        }
+
+        throw new System.ComponentModel.Win32Exception(error);
+    }
+}

@@ -1,0 +1,40 @@
+internal sealed class Mm2072_fensadex
+{
+    private readonly Mx2072_fensadex vdf;
+
+    public Mm2072_fensadex(Mx2072_fensadex storage)
+    {
+        vdf = storage;
+    }
+
+    /// <summary>
+    /// This only checks that item "1" exists. It never reads the item.
+    /// </summary>
+    public bool hac()
+    {
+        return vdf.ouf("1");
+    }
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    public System.Collections.Generic.ISet<string> hae()
+    {
+        object[] args = new object[0];
+        return (System.Collections.Generic.ISet<string>)Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(this, "a1b6b8bb53c245aca9fc6c9b695bc4be", "5B59B2D078E9393913663909D4FC55A3", args, (System.Type[])null, (System.Type[])null);
+    }
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    public System.DateTime haf()
+    {
+        object[] args = new object[0];
+        return (System.DateTime)Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(this, "6d79c92c40aa415ca5facc9556631cbf", "5B59B2D078E9393913663909D4FC55A3", args, (System.Type[])null, (System.Type[])null);
+    }
+
+    /// <summary>
+    /// Reads item "2" in full. A missing file throws FileNotFoundException instead of returning
+    /// null or an empty array.
+    /// </summary>
+    public byte[] hag()
+    {
+        return vdf.oug("2");
+    }
+}

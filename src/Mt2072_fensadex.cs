@@ -1,0 +1,23 @@
+/// <summary>
+/// A typed view over a channel. Each call is forwarded with TService fixed, so one channel can
+/// serve several contracts.
+/// </summary>
+internal class Mt2072_fensadex<TService> where TService : class
+{
+    private readonly ll2072_fensadex kyc;
+
+    public Mt2072_fensadex(ll2072_fensadex channel)
+    {
+        kyc = channel;
+    }
+
+    public TResult bui<TResult>(System.Func<TService, TResult> call)
+    {
+        return kyc.eii<TService, TResult>(call);
+    }
+
+    public void buj(System.Action<TService> action)
+    {
+        kyc.eih<TService>(action);
+    }
+}
