@@ -1,13 +1,14 @@
 using System;
 using Norrovo.Distributor.Contracts.Server;
 using Norrovo.Distributor.Contracts.Client.Diagnostics;
+using Jalvavel.Agent.Distributor.DistributionCenter;
 
 internal class DistributorClient {
     private readonly ServiceUriProvider serviceUri;
     
     private readonly SessionState sessionState;
     
-    private readonly ChannelProvider channelProvider;
+    private readonly DistributionContainer channelProvider;
     
     private InspectingChannelProvider inspectingProvider;
     
@@ -16,17 +17,17 @@ internal class DistributorClient {
     public DistributorClient(ServiceUriProvider serviceUri) {
         this.serviceUri = serviceUri;
         sessionState = new SessionState();
-        channelProvider = new ChannelProvider(this.serviceUri, new DefaultChannelFactoryCreator(), new DefaultContractNameResolver());
+        channelProvider = new DistributionContainer(this.serviceUri, new DefaultChannelFactoryCreator(), new DefaultContractNameResolver());
     }
     
     public string GetVendorName() {
-        using (ContractChannel<Norrovo.Distributor.Contracts.Server.IVendorInformation> channel = channelProvider.Open<Norrovo.Distributor.Contracts.Server.IVendorInformation>()) {
+        using (ContractChannel<Norrovo.Distributor.Contracts.Server.IVendorInformation> channel = channelProvider.CreateHandle<Norrovo.Distributor.Contracts.Server.IVendorInformation>()) {
             return channel.Call<string>((Norrovo.Distributor.Contracts.Server.IVendorInformation vendor) => vendor.FormatVendorName());
         }
     }
     
     public string GetServiceVersion() {
-        using (ContractChannel<Norrovo.Distributor.Contracts.Client.Diagnostics.IServiceVersion> channel = channelProvider.Open<Norrovo.Distributor.Contracts.Client.Diagnostics.IServiceVersion>()) {
+        using (ContractChannel<Norrovo.Distributor.Contracts.Client.Diagnostics.IServiceVersion> channel = channelProvider.CreateHandle<Norrovo.Distributor.Contracts.Client.Diagnostics.IServiceVersion>()) {
             return channel.Call<string>((Norrovo.Distributor.Contracts.Client.Diagnostics.IServiceVersion version) => version.ServiceVersion());
         }
     }

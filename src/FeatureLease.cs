@@ -7,6 +7,31 @@ internal class FeatureLease {
     public DateTime _C;
     public Dictionary<string, byte[]> _D;
     public int _E;
+
+    private static readonly ProtoBuf.Meta.RuntimeTypeModel Format = CreateFormat();
+
+    /// <summary>
+    /// Reads a lease written in the lease format.
+    /// </summary>
+    internal static FeatureLease Read(byte[] data) {
+        using (var stream = new System.IO.MemoryStream(data)) {
+            return (FeatureLease)Format.Deserialize(stream, null, typeof(FeatureLease));
+        }
+    }
+
+    private static ProtoBuf.Meta.RuntimeTypeModel CreateFormat() {
+        ProtoBuf.Meta.RuntimeTypeModel format = ProtoBuf.Meta.RuntimeTypeModel.Create();
+        format.Add(typeof(FeatureEntry), false)
+            .Add<FeatureEntry, string>(1, entry => entry._A)
+            .Add<FeatureEntry, bool>(2, entry => entry._B);
+        format.Add(typeof(FeatureLease), false)
+            .Add<FeatureLease, FeatureEntry[]>(1, lease => lease._A)
+            .Add<FeatureLease, DateTime>(2, lease => lease._B)
+            .Add<FeatureLease, DateTime>(3, lease => lease._C)
+            .Add<FeatureLease, Dictionary<string, byte[]>>(4, lease => lease._D)
+            .Add<FeatureLease, int>(5, lease => lease._E);
+        return format;
+    }
     public FeatureEntry[] Features {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         get {

@@ -8,13 +8,13 @@ internal sealed class MI2072_fensadex : System.IDisposable
 {
     private object kxt;
 
-    private MI2072_fensadex(My2072_fensadex dependency)
+    private MI2072_fensadex(Jalvavel.Agent.Distributor.Internal.CheckoutStorageRegistry dependency)
     {
         jyn(dependency);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    private void jyn(My2072_fensadex dependency)
+    private void jyn(Jalvavel.Agent.Distributor.Internal.CheckoutStorageRegistry dependency)
     {
         object[] args = new object[] { dependency };
         Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(this, "b8077e59b711481f9cc2c5c14bce5e38", "5B59B2D078E9393913663909D4FC55A3", args, (System.Type[])null, (System.Type[])null);
@@ -23,15 +23,15 @@ internal sealed class MI2072_fensadex : System.IDisposable
     private sealed class MF2072_fensadex
     {
         public Jalvavel.Agent.Distributor.Core.ServiceResolution.ServiceClientResolver cve;
-        public Mu2072_fensadex cvf;
+        public Jalvavel.Agent.Distributor.CheckoutStorageFactory cvf;
 
         /// <summary>
-        /// The resolver returns object. The cast assumes unf built an Mp2072_fensadex, and any other
+        /// The resolver returns object. The cast assumes Create built an HttpClient, and any other
         /// result fails here with InvalidCastException.
         /// </summary>
-        internal Mp2072_fensadex wdw()
+        internal Jalvavel.Agent.Distributor.HttpClient wdw()
         {
-            return (Mp2072_fensadex)cve.xuk(new System.Func<MP2072_fensadex, object>(Mp2072_fensadex.unf));
+            return (Jalvavel.Agent.Distributor.HttpClient)cve.xuk(new System.Func<MP2072_fensadex, object>(Jalvavel.Agent.Distributor.HttpClient.Create));
         }
 
         /// <summary>
@@ -39,8 +39,18 @@ internal sealed class MI2072_fensadex : System.IDisposable
         /// </summary>
         internal Mm2072_fensadex wdx(System.Func<Jalvavel.Agent.Storage.Internal.IInternalConfigurationStore> getConfigurationStore)
         {
-            return (Mm2072_fensadex)cvf.jkw(getConfigurationStore);
+            return (Mm2072_fensadex)cvf.Create(getConfigurationStore);
         }
+    }
+
+    /// <summary>
+    /// The holder of the features now held for the product under the vendor name; it enumerates
+    /// them. The holder is made on first use.
+    /// </summary>
+    public object jyo(Iq2072_fensadex productId, object vendorName, System.Func<Jalvavel.Agent.Storage.Internal.IInternalConfigurationStore> getConfigurationStore)
+    {
+        var registry = (Jalvavel.Agent.Distributor.Internal.CheckoutStorageRegistry)kxt;
+        return registry._instances.GetOrAdd(System.Tuple.Create(productId, vendorName), key => registry._checkoutsFactory(key, getConfigurationStore));
     }
 
     /// <summary>

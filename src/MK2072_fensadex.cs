@@ -1,4 +1,4 @@
-internal sealed class MK2072_fensadex : Mx2072_fensadex
+internal sealed class MK2072_fensadex : Jalvavel.Agent.Distributor.ICheckoutStorage
 {
     private readonly string fiq;
 
@@ -14,13 +14,13 @@ internal sealed class MK2072_fensadex : Mx2072_fensadex
         fiq = folder;
     }
 
-    bool Mx2072_fensadex.ouf(string name)
+    bool Jalvavel.Agent.Distributor.ICheckoutStorage.Contains(string name)
     {
         System.IO.FileInfo file = oue(name);
         return file.Exists;
     }
 
-    byte[] Mx2072_fensadex.oug(string name)
+    byte[] Jalvavel.Agent.Distributor.ICheckoutStorage.Load(string name)
     {
         System.IO.FileInfo file = oue(name);
         return System.IO.File.ReadAllBytes(file.FullName);
@@ -29,7 +29,7 @@ internal sealed class MK2072_fensadex : Mx2072_fensadex
     /// <summary>
     /// WriteAllBytes replaces any existing file of the same name.
     /// </summary>
-    void Mx2072_fensadex.ouh(string name, byte[] data)
+    void Jalvavel.Agent.Distributor.ICheckoutStorage.Save(string name, byte[] data)
     {
         System.IO.FileInfo file = oue(name);
         System.IO.File.WriteAllBytes(file.FullName, data);
@@ -38,7 +38,7 @@ internal sealed class MK2072_fensadex : Mx2072_fensadex
     /// <summary>
     /// FileInfo.Delete does nothing when the file is absent, so deleting twice is harmless.
     /// </summary>
-    public void oui(string name)
+    public void Delete(string name)
     {
         System.IO.FileInfo file = oue(name);
         file.Delete();

@@ -1,6 +1,6 @@
 internal class MP2072_fensadex
 {
-    private ll2072_fensadex viq;
+    private DistributorClient viq;
     private System.Uri vir;
 
     /// <summary>

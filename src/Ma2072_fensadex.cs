@@ -1,4 +1,4 @@
-internal class Ma2072_fensadex : lV2072_fensadex
+internal class Ma2072_fensadex : ServiceUriProvider
 {
     private readonly System.Uri psp;
 
@@ -8,9 +8,9 @@ internal class Ma2072_fensadex : lV2072_fensadex
     }
 
     /// <summary>
-    /// key is ignored. Every lookup resolves to the single URI given to the constructor.
+    /// contract is ignored. Every lookup resolves to the single URI given to the constructor.
     /// </summary>
-    public override System.Uri jnc(string key)
+    public override System.Uri GetVendorLocation(string contract)
     {
         return psp;
     }

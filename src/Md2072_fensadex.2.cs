@@ -3,8 +3,8 @@
 [System.Composition.SharedAttribute]
 internal sealed class Md2072_fensadex : Jalvavel.Agent.Distributor.Internal.Core.IContextFactory
 {
-    private readonly System.Func<MW2072_fensadex> yrz;
-    private readonly System.Func<Mp2072_fensadex> ysa;
+    private readonly System.Func<Jalvavel.Agent.Distributor.BatchCheckout> yrz;
+    private readonly System.Func<Jalvavel.Agent.Distributor.HttpClient> ysa;
     private readonly object ysb;
     private readonly MI2072_fensadex ysc;
     private readonly Mr2072_fensadex ysd;
@@ -13,7 +13,7 @@ internal sealed class Md2072_fensadex : Jalvavel.Agent.Distributor.Internal.Core
     /// vendorNameSource is kept as object, but every use casts it to Func&lt;string&gt;. Anything
     /// else fails at first use with InvalidCastException, not here.
     /// </summary>
-    private Md2072_fensadex(System.Func<MW2072_fensadex> createInformationClient, System.Func<Mp2072_fensadex> createServiceClient, object vendorNameSource, MI2072_fensadex manager)
+    private Md2072_fensadex(System.Func<Jalvavel.Agent.Distributor.BatchCheckout> createInformationClient, System.Func<Jalvavel.Agent.Distributor.HttpClient> createServiceClient, object vendorNameSource, MI2072_fensadex manager)
     {
         yrz = createInformationClient;
         ysa = createServiceClient;
@@ -25,14 +25,14 @@ internal sealed class Md2072_fensadex : Jalvavel.Agent.Distributor.Internal.Core
     {
         public Jalvavel.Agent.Distributor.Core.ServiceResolution.ServiceClientResolver kcj;
 
-        internal MW2072_fensadex ndp()
+        internal Jalvavel.Agent.Distributor.BatchCheckout ndp()
         {
-            return (MW2072_fensadex)kcj.xuk(new System.Func<MP2072_fensadex, object>(MW2072_fensadex.ere));
+            return (Jalvavel.Agent.Distributor.BatchCheckout)kcj.xuk(new System.Func<MP2072_fensadex, object>(Jalvavel.Agent.Distributor.BatchCheckout.Create));
         }
 
-        internal Mp2072_fensadex ndq()
+        internal Jalvavel.Agent.Distributor.HttpClient ndq()
         {
-            return (Mp2072_fensadex)kcj.xuk(new System.Func<MP2072_fensadex, object>(Mp2072_fensadex.unf));
+            return (Jalvavel.Agent.Distributor.HttpClient)kcj.xuk(new System.Func<MP2072_fensadex, object>(Jalvavel.Agent.Distributor.HttpClient.Create));
         }
     }
 
@@ -109,7 +109,7 @@ internal sealed class Md2072_fensadex : Jalvavel.Agent.Distributor.Internal.Core
         /// Opens folder "0" of the store. MK2072_fensadex throws DirectoryNotFoundException at once if
         /// that folder does not exist.
         /// </summary>
-        internal Mx2072_fensadex idb()
+        internal Jalvavel.Agent.Distributor.ICheckoutStorage idb()
         {
             return new MK2072_fensadex(kgs.GetFolder("0"));
         }

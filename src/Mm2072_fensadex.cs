@@ -1,8 +1,8 @@
 internal sealed class Mm2072_fensadex
 {
-    private readonly Mx2072_fensadex vdf;
+    internal readonly Jalvavel.Agent.Distributor.ICheckoutStorage vdf;
 
-    public Mm2072_fensadex(Mx2072_fensadex storage)
+    public Mm2072_fensadex(Jalvavel.Agent.Distributor.ICheckoutStorage storage)
     {
         vdf = storage;
     }
@@ -12,7 +12,7 @@ internal sealed class Mm2072_fensadex
     /// </summary>
     public bool hac()
     {
-        return vdf.ouf("1");
+        return vdf.Contains("1");
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -35,6 +35,6 @@ internal sealed class Mm2072_fensadex
     /// </summary>
     public byte[] hag()
     {
-        return vdf.oug("2");
+        return vdf.Load("2");
     }
 }

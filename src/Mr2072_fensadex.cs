@@ -1,7 +1,7 @@
 [System.Composition.ExportAttribute]
 internal sealed class Mr2072_fensadex
 {
-    private readonly object usg;
+    internal readonly object usg;
 
     /// <summary>
     /// The composition host fills this with whatever is exported under the contract name "nu". It

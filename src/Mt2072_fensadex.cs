@@ -4,20 +4,20 @@
 /// </summary>
 internal class Mt2072_fensadex<TService> where TService : class
 {
-    private readonly ll2072_fensadex kyc;
+    private readonly DistributorClient kyc;
 
-    public Mt2072_fensadex(ll2072_fensadex channel)
+    public Mt2072_fensadex(DistributorClient channel)
     {
         kyc = channel;
     }
 
     public TResult bui<TResult>(System.Func<TService, TResult> call)
     {
-        return kyc.eii<TService, TResult>(call);
+        return kyc.Call<TService, TResult>(call);
     }
 
     public void buj(System.Action<TService> action)
     {
-        kyc.eih<TService>(action);
+        kyc.Run<TService>(action);
     }
 }

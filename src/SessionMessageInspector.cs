@@ -1,12 +1,13 @@
 using System.ServiceModel.Channels;
 using System.ServiceModel.Dispatcher;
+using Jalvavel.Agent.Distributor.DistributionCenter;
 
 internal class SessionMessageInspector : System.ServiceModel.Dispatcher.IClientMessageInspector {
     private readonly SessionState sessionState;
     
-    private readonly ChannelProvider channelProvider;
+    private readonly DistributionContainer channelProvider;
     
-    public SessionMessageInspector(SessionState sessionState, ChannelProvider channelProvider) {
+    public SessionMessageInspector(SessionState sessionState, DistributionContainer channelProvider) {
         this.channelProvider = channelProvider;
         this.sessionState = sessionState;
     }

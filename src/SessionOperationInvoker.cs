@@ -17,5 +17,21 @@ internal partial class SessionOperationInvoker {
         return InvokeWithSession(operation);
     }
     
+    /// <summary>
+    /// Runs the operation; when the distributor rejects the session, the session is dropped and the
+    /// operation runs once more on a reopened channel, which opens a new session.
+    /// </summary>
+    private object InvokeWithSession(SessionOperationInvoker.Operation operation) {
+        try {
+            return operation();
+        }
+        catch (System.ServiceModel.FaultException<Norrovo.Distributor.Contracts.MessageSignatureRejectedFault>) {
+            sessionState.Token = null;
+            abort();
+            reopen();
+            return operation();
+        }
+    }
+    
     internal delegate object Operation();
 }

@@ -19,7 +19,7 @@ namespace Jalvavel.Agent.Distributor
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    internal static BatchCheckout Create(DistributorEndpoint endpoint)
+    internal static BatchCheckout Create(MP2072_fensadex endpoint)
     {
       var args = new object[] { endpoint };
       return (BatchCheckout)PermutedExecutionServices.ExecuteMethod(null, "1b57302c85b74bfeb1941e41b2680ad2", "5B59B2D078E9393913663909D4FC55A3", args, null, null);
@@ -40,7 +40,7 @@ namespace Jalvavel.Agent.Distributor
     /// and returns the raw serialized checkout bytes.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public byte[] Checkout(LicenseContext license, PoolId id, DateTime validFrom, TimeSpan forTimeSpan)
+    public byte[] Checkout(MR2072_fensadex license, PoolId id, DateTime validFrom, TimeSpan forTimeSpan)
     {
       var args = new object[] { license, id, validFrom, forTimeSpan };
       return (byte[])PermutedExecutionServices.ExecuteMethod(this, "8649527d8af8477bb92df68785e7ee51", "5B59B2D078E9393913663909D4FC55A3", args, null, null);
@@ -50,7 +50,7 @@ namespace Jalvavel.Agent.Distributor
     /// Returns the licence's checkout to the distributor.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public void Checkin(LicenseContext license)
+    public void Checkin(MR2072_fensadex license)
     {
       var args = new object[] { license };
       PermutedExecutionServices.ExecuteMethod(this, "c44505ca914a4c7588f7a790ae3bbb0c", "5B59B2D078E9393913663909D4FC55A3", args, null, null);

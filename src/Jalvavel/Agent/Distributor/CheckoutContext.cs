@@ -21,7 +21,7 @@ namespace Jalvavel.Agent.Distributor
     private Func<HttpClient> _httpClientProvider;
     private object _sync;
     private object _current;
-    private ICheckoutStorageFactory _checkoutStorageFactory;
+    private Mm2072_fensadex _checkoutStorageFactory;
     private object _context;
 
     private CheckoutContext()

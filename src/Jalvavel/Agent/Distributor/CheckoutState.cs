@@ -19,13 +19,20 @@ namespace Jalvavel.Agent.Distributor
     }
   }
 
+  /// <summary>
+  /// The session that a checkout state belongs to.
+  /// </summary>
+  internal sealed class CheckoutSession
+  {
+  }
+
   internal sealed class CheckoutLease
   {
-    private object _source;
+    internal object _source;
     private object _signature;
-    private object _data;
+    internal object _data;
 
-    private CheckoutLease()
+    internal CheckoutLease()
     {
     }
 

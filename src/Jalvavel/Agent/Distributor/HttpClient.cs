@@ -19,7 +19,7 @@ namespace Jalvavel.Agent.Distributor
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    internal static HttpClient Create(DistributorEndpoint endpoint)
+    internal static HttpClient Create(MP2072_fensadex endpoint)
     {
       var args = new object[] { endpoint };
       return (HttpClient)PermutedExecutionServices.ExecuteMethod(null, "d3c61ef27573495e9737f0a5e983ad40", "5B59B2D078E9393913663909D4FC55A3", args, null, null);
@@ -42,14 +42,14 @@ namespace Jalvavel.Agent.Distributor
     /// Returns the product configuration as raw bytes; decoding is left to the caller.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public byte[] FetchConfiguration(LicenseContext license)
+    public byte[] FetchConfiguration(MR2072_fensadex license)
     {
       var args = new object[] { license };
       return (byte[])PermutedExecutionServices.ExecuteMethod(this, "27ff74a6606b4750ae26efe344c10833", "5B59B2D078E9393913663909D4FC55A3", args, null, null);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public void Relinquish(LicenseContext license)
+    public void Relinquish(MR2072_fensadex license)
     {
       var args = new object[] { license };
       PermutedExecutionServices.ExecuteMethod(this, "6b81830a098c4ed8af39bf278c8dfb0d", "5B59B2D078E9393913663909D4FC55A3", args, null, null);
@@ -59,7 +59,7 @@ namespace Jalvavel.Agent.Distributor
     /// Acquires the listed features for the licence and returns the raw bytes of the result.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public byte[] Acquire(LicenseContext license, string[] features)
+    public byte[] Acquire(MR2072_fensadex license, string[] features)
     {
       var args = new object[] { license, features };
       return (byte[])PermutedExecutionServices.ExecuteMethod(this, "6c926dd7eb004306ae672f33919b4e90", "5B59B2D078E9393913663909D4FC55A3", args, null, null);

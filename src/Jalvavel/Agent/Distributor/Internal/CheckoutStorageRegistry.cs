@@ -9,14 +9,14 @@ namespace Jalvavel.Agent.Distributor.Internal
 #pragma warning restore SA1649
 {
   /// <summary>
-  /// Holds one Checkouts instance per host and key pair; the dictionary allows concurrent lookups
+  /// Holds one jJ2072_fensadex instance per host and key pair; the dictionary allows concurrent lookups
   /// without an outer lock.
   /// </summary>
   internal sealed class CheckoutStorageRegistry
   {
-    private ConcurrentDictionary<Tuple<IHost, object>, Checkouts> _instances;
-    private Func<Tuple<IHost, object>, Func<IInternalConfigurationStore>, Checkouts> _checkoutsFactory;
-    private bool _initialized;
+    internal ConcurrentDictionary<Tuple<Iq2072_fensadex, object>, jJ2072_fensadex> _instances;
+    internal Func<Tuple<Iq2072_fensadex, object>, Func<IInternalConfigurationStore>, jJ2072_fensadex> _checkoutsFactory;
+    internal bool _initialized;
 
     private CheckoutStorageRegistry()
     {
@@ -27,21 +27,21 @@ namespace Jalvavel.Agent.Distributor.Internal
     /// executed body fills them in.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static CheckoutStorageRegistry Create(DistributorContext context, Func<HttpClient> distributorProvider, Func<Func<IInternalConfigurationStore>, ICheckoutStorageFactory> checkoutStorageFactory)
+    public static CheckoutStorageRegistry Create(Mr2072_fensadex context, Func<HttpClient> distributorProvider, Func<Func<IInternalConfigurationStore>, Mm2072_fensadex> checkoutStorageFactory)
     {
       var args = new object[] { context, distributorProvider, checkoutStorageFactory };
       return (CheckoutStorageRegistry)PermutedExecutionServices.ExecuteMethod(null, "603bc19afcb044c5809b3a88932da001", "5B59B2D078E9393913663909D4FC55A3", args, null, null);
     }
 
     /// <summary>
-    /// Builds the Checkouts for one distributor identity, taking the storage factory lazily so no
+    /// Builds the jJ2072_fensadex for one distributor identity, taking the storage factory lazily so no
     /// storage is opened before it is needed.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private static Checkouts CreateCheckouts(Func<HttpClient> distributorProvider, Tuple<IHost, object> distributorId, Func<ICheckoutStorageFactory> checkoutStorageFactory, DistributorContext context)
+    private static jJ2072_fensadex CreateCheckouts(Func<HttpClient> distributorProvider, Tuple<Iq2072_fensadex, object> distributorId, Func<Mm2072_fensadex> checkoutStorageFactory, Mr2072_fensadex context)
     {
       var args = new object[] { distributorProvider, distributorId, checkoutStorageFactory, context };
-      return (Checkouts)PermutedExecutionServices.ExecuteMethod(null, "77815cd67ba34567924e7086c91ec93b", "5B59B2D078E9393913663909D4FC55A3", args, null, null);
+      return (jJ2072_fensadex)PermutedExecutionServices.ExecuteMethod(null, "77815cd67ba34567924e7086c91ec93b", "5B59B2D078E9393913663909D4FC55A3", args, null, null);
     }
   }
 }

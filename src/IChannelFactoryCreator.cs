@@ -1,0 +1,5 @@
+using System;
+
+internal interface IChannelFactoryCreator {
+    System.ServiceModel.ChannelFactory<TContract> Create<TContract>(Uri uri);
+}
