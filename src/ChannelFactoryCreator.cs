@@ -16,4 +16,10 @@ internal class ChannelFactoryCreator : IChannelFactoryCreator {
         arguments[0] = contractType;
         return ((System.ServiceModel.Channels.Binding)(Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(null, "17ea9aae852441b6ba0aeb3b161f5be5", "5B59B2D078E9393913663909D4FC55A3", arguments)));
     }
+    
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("17ea9aae852441b6ba0aeb3b161f5be5")]
+    private static System.ServiceModel.Channels.Binding CreateBindingBody(Type contractType) {
+        return new System.ServiceModel.BasicHttpBinding {
+                    MaxReceivedMessageSize = int.MaxValue};
+    }
 }

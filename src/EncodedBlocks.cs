@@ -7,4 +7,9 @@ internal class EncodedBlocks {
             return ((byte[][])(Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(this, "274fc613207f47c08ba2f8b47ae132cf", "5B59B2D078E9393913663909D4FC55A3", arguments)));
         }
     }
+    
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("274fc613207f47c08ba2f8b47ae132cf")]
+    private byte[][] GetBlocksBody() {
+        return blocks;
+    }
 }

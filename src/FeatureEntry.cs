@@ -16,4 +16,14 @@ internal class FeatureEntry {
             return ((bool)(Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(this, "fe6c50c9975d49aba638c4d351b95797", "5B59B2D078E9393913663909D4FC55A3", arguments)));
         }
     }
+    
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("28c95ad216764108bd21c6c7e87bca55")]
+    private string GetNameBody() {
+        return _A;
+    }
+    
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("fe6c50c9975d49aba638c4d351b95797")]
+    private bool GetEnabledBody() {
+        return _B;
+    }
 }

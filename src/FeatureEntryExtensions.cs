@@ -5,4 +5,9 @@ internal static class FeatureEntryExtensions {
         arguments[0] = entry;
         return ((string)(Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(null, "acd3a4d551744bf9b7c204cf61d58d13", "5B59B2D078E9393913663909D4FC55A3", arguments)));
     }
+    
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("acd3a4d551744bf9b7c204cf61d58d13")]
+    private static string DescribeBody(FeatureEntry entry) {
+        return entry.Name + (entry.Enabled ? " (enabled)" : " (disabled)");
+    }
 }

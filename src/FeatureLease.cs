@@ -71,4 +71,29 @@ internal class FeatureLease {
             return ((int)(Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(this, "e4207b5c560945009a400709e129bb16", "5B59B2D078E9393913663909D4FC55A3", arguments)));
         }
     }
+    
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("21e8a7da6d494b67a536be486e658876")]
+    private FeatureEntry[] GetFeaturesBody() {
+        return _A;
+    }
+    
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("f9d2d74ca8794bc282e701fa762e1b6b")]
+    private DateTime GetIssuedBody() {
+        return _B;
+    }
+    
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("5c0ff39f8dc24c40843e897ecaa253a9")]
+    private DateTime GetExpiresBody() {
+        return _C;
+    }
+    
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("f41d57f88e2347cf87afd6dc95ccf57f")]
+    private Dictionary<string, byte[]> GetAttributesBody() {
+        return _D;
+    }
+    
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("e4207b5c560945009a400709e129bb16")]
+    private int GetRevisionBody() {
+        return _E;
+    }
 }

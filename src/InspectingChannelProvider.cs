@@ -28,4 +28,9 @@ internal class InspectingChannelProvider : ChannelFactoryProvider {
         Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(this, "226c5a24454d4296b9fd35cc789778a8", "5B59B2D078E9393913663909D4FC55A3", arguments);
         return;
     }
+    
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("226c5a24454d4296b9fd35cc789778a8")]
+    private void ApplyBehaviorBody(System.ServiceModel.ChannelFactory factory) {
+        factory.Endpoint.EndpointBehaviors.Add(endpointBehavior());
+    }
 }

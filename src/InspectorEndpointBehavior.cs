@@ -19,6 +19,11 @@ internal sealed class InspectorEndpointBehavior : System.ServiceModel.Descriptio
         return;
     }
     
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("89782cbdec7d44baa23e49c8fb5f52e6")]
+    private void ApplyClientBehaviorBody(System.ServiceModel.Description.ServiceEndpoint serviceEndpoint, System.ServiceModel.Dispatcher.ClientRuntime behavior) {
+        behavior.ClientMessageInspectors.Add(inspectorFactory());
+    }
+    
     public void AddBindingParameters(System.ServiceModel.Description.ServiceEndpoint serviceEndpoint, System.ServiceModel.Channels.BindingParameterCollection bindingParameters) {
     }
     

@@ -88,6 +88,48 @@ internal sealed class MH2072_fensadex : Jalvavel.Agent.Distributor.IDistributors
         return (System.Collections.Generic.IDictionary<System.Tuple<string, string>, string[][]>)Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(this, "35514e77803a4df7ae25c1cea27d02cc", "5B59B2D078E9393913663909D4FC55A3", args, (System.Type[])null, (System.Type[])null);
     }
 
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("edf83259a7e44d8e9007facc0a092f8b")]
+    private bool CanConnectBody(System.Uri baseUri)
+    {
+        return new ServiceAvailability(new Ma2072_fensadex(baseUri)).IsReachable();
+    }
+
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("60d84a0f22794eb987d7f5c62f5f0e75")]
+    private string VendorNameBody(System.Uri baseUri)
+    {
+        return new DistributorClient(new Ma2072_fensadex(baseUri)).GetVendorName();
+    }
+
+    /// <summary>
+    /// A distributor that has no version endpoint is one older than the version endpoint, which
+    /// answers as version nas.
+    /// </summary>
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("fdf598e2e4cc42bca4a83ec505698f17")]
+    private string ServiceVersionBody(System.Uri baseUri)
+    {
+        try
+        {
+            return new DistributorClient(new Ma2072_fensadex(baseUri)).GetServiceVersion();
+        }
+        catch (System.ServiceModel.EndpointNotFoundException)
+        {
+            return nas;
+        }
+    }
+
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("d75e0a0d9531484e9a1d43de943b8bba")]
+    private bool IsServiceHealthyBody(System.Uri baseUri)
+    {
+        return MP2072_fensadex.dsl(baseUri).dsm<Norrovo.Distributor.Contracts.Client.Diagnostics.IServiceHealth>().bui(MJ2072_fensadex.kca ?? (MJ2072_fensadex.kca = MJ2072_fensadex.kbz.ttd));
+    }
+
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("35514e77803a4df7ae25c1cea27d02cc")]
+    private System.Collections.Generic.IDictionary<System.Tuple<string, string>, string[][]> PoolFeaturesBody(System.Uri baseUri)
+    {
+        System.Collections.Generic.IDictionary<Norrovo.Distributor.Contracts.ProductId, string[][]> pools = MP2072_fensadex.dsl(baseUri).dsm<Norrovo.Distributor.Contracts.Client.Diagnostics.IServiceInformation>().bui(MJ2072_fensadex.kcb ?? (MJ2072_fensadex.kcb = MJ2072_fensadex.kbz.tte));
+        return System.Linq.Enumerable.ToDictionary(pools, MJ2072_fensadex.kcc ?? (MJ2072_fensadex.kcc = MJ2072_fensadex.kbz.ttf), MJ2072_fensadex.kcd ?? (MJ2072_fensadex.kcd = MJ2072_fensadex.kbz.ttg));
+    }
+
     System.Type Jalvavel.Agent.Internal.IHideObjectMembers.GetType()
     {
         return base.GetType();

@@ -20,6 +20,12 @@ internal class MP2072_fensadex
     /// <summary>
     /// Every call returns a new wrapper, but all the wrappers share the one channel held in viq.
     /// </summary>
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("c2a1c5e0fdd14c188386430d9e2ed95d")]
+    private static MP2072_fensadex dslBody(System.Uri baseUri)
+    {
+        return new MP2072_fensadex { viq = new DistributorClient(new Ma2072_fensadex(baseUri)), vir = baseUri };
+    }
+
     internal Mt2072_fensadex<TService> dsm<TService>() where TService : class
     {
         return new Mt2072_fensadex<TService>(viq);
@@ -33,5 +39,11 @@ internal class MP2072_fensadex
             object[] args = new object[0];
             return (System.Uri)Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(this, "fada244d23134b30bf936a20fd08d85f", "5B59B2D078E9393913663909D4FC55A3", args, (System.Type[])null, (System.Type[])null);
         }
+    }
+
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("fada244d23134b30bf936a20fd08d85f")]
+    private System.Uri oabBody()
+    {
+        return vir;
     }
 }

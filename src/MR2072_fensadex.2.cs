@@ -55,4 +55,31 @@ internal sealed class MR2072_fensadex
             return (string)Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(this, "b3a2f42b00ca4f87b5f1f030d5d030fc", "5B59B2D078E9393913663909D4FC55A3", args, (System.Type[])null, (System.Type[])null);
         }
     }
+
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("7b13d1907dbe4f53945d24f917f83f85")]
+    private static MR2072_fensadex iifBody(System.Tuple<string, string, string> product, string name, Mr2072_fensadex source)
+    {
+        return new MR2072_fensadex { owg = product, owh = name, owi = source };
+    }
+
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("6f3a2862841e4124b62d6d93e96e7628")]
+    private string aiuBody()
+    {
+        return (string)owh;
+    }
+
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("d7d4fab61e7d4ae79aba7122b1aac631")]
+    private System.Tuple<string, string, string> aivBody()
+    {
+        return (System.Tuple<string, string, string>)owg;
+    }
+
+    /// <summary>
+    /// The text of the "nu" information that the host handed in.
+    /// </summary>
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("b3a2f42b00ca4f87b5f1f030d5d030fc")]
+    private string aiwBody()
+    {
+        return System.Convert.ToString(((Mr2072_fensadex)owi).usg, System.Globalization.CultureInfo.InvariantCulture);
+    }
 }

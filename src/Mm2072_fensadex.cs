@@ -30,6 +30,24 @@ internal sealed class Mm2072_fensadex
     }
 
     /// <summary>
+    /// The enabled features of the checkout content, item "2".
+    /// </summary>
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("a1b6b8bb53c245aca9fc6c9b695bc4be")]
+    private System.Collections.Generic.ISet<string> haeBody()
+    {
+        return new System.Collections.Generic.HashSet<string>(System.Linq.Enumerable.Select(System.Linq.Enumerable.Where(FeatureLease.Read(hag()).Features ?? new FeatureEntry[0], feature => feature.Enabled), feature => feature.Name));
+    }
+
+    /// <summary>
+    /// When the checkout content, item "2", expires.
+    /// </summary>
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("6d79c92c40aa415ca5facc9556631cbf")]
+    private System.DateTime hafBody()
+    {
+        return FeatureLease.Read(hag()).Expires;
+    }
+
+    /// <summary>
     /// Reads item "2" in full. A missing file throws FileNotFoundException instead of returning
     /// null or an empty array.
     /// </summary>

@@ -72,4 +72,33 @@ internal static class RegistrationMessage {
         arguments[0] = data;
         return ((byte[])(Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(null, "ef46e4512f7a4228a3e0d56311eb686f", "5B59B2D078E9393913663909D4FC55A3", arguments)));
     }
+    
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("f0497ed247da49439d9d7e3f52bbbf14")]
+    private static byte[] EncodeKeyedBody(string value, string key) {
+        return System.Security.Cryptography.HMACSHA256.HashData(System.Text.Encoding.UTF8.GetBytes(key), Encode(value));
+    }
+    
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("c7634d70e1374c28b7870769987700f0")]
+    private static byte[] EncodeVariantBody(string value, string suffix) {
+        return System.Security.Cryptography.SHA256.HashData(Encode(((value ?? string.Empty).ToUpperInvariant() + suffix)));
+    }
+    
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("3186071f8e2d40a39faa63cb1d051f68")]
+    private static byte[] EncodeBody(string value) {
+        return System.Text.Encoding.UTF8.GetBytes((value ?? string.Empty));
+    }
+    
+    /// <summary>
+    /// The first byte is a random mask; every byte of the data follows, XORed with it.
+    /// </summary>
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("ef46e4512f7a4228a3e0d56311eb686f")]
+    private static byte[] MaskBody(byte[] data) {
+        byte mask = ((byte)(System.Security.Cryptography.RandomNumberGenerator.GetInt32(1, 256)));
+        byte[] masked = new byte[(data.Length + 1)];
+        masked[0] = mask;
+        for (int i = 0; (i < data.Length); i = (i + 1)) {
+            masked[(i + 1)] = ((byte)((data[i] ^ mask)));
+        }
+        return masked;
+    }
 }

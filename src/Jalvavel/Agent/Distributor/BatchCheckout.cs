@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using Norrovo.Distributor.Contracts;
+using Norrovo.Distributor.Contracts.Client.Allocation.Checkout;
 using Jalvavel.Agent.Core.Execution;
 
 #pragma warning disable SA1649 // ignore file does not match name warning
@@ -25,6 +26,14 @@ namespace Jalvavel.Agent.Distributor
       return (BatchCheckout)PermutedExecutionServices.ExecuteMethod(null, "1b57302c85b74bfeb1941e41b2680ad2", "5B59B2D078E9393913663909D4FC55A3", args, null, null);
     }
 
+    [PermutedMethod("1b57302c85b74bfeb1941e41b2680ad2")]
+    private static BatchCheckout CreateBody(MP2072_fensadex endpoint)
+    {
+      return new BatchCheckout { _channel = endpoint };
+    }
+
+    private MP2072_fensadex Endpoint => (MP2072_fensadex)_channel;
+
     public Uri Address
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -33,6 +42,12 @@ namespace Jalvavel.Agent.Distributor
         var args = new object[] { };
         return (Uri)PermutedExecutionServices.ExecuteMethod(this, "f8f2f253022443ecb6539d0a547f6f5c", "5B59B2D078E9393913663909D4FC55A3", args, null, null);
       }
+    }
+
+    [PermutedMethod("f8f2f253022443ecb6539d0a547f6f5c")]
+    private Uri GetAddressBody()
+    {
+      return Endpoint.oab;
     }
 
     /// <summary>
@@ -46,6 +61,12 @@ namespace Jalvavel.Agent.Distributor
       return (byte[])PermutedExecutionServices.ExecuteMethod(this, "8649527d8af8477bb92df68785e7ee51", "5B59B2D078E9393913663909D4FC55A3", args, null, null);
     }
 
+    [PermutedMethod("8649527d8af8477bb92df68785e7ee51")]
+    private byte[] CheckoutBody(MR2072_fensadex license, PoolId id, DateTime validFrom, TimeSpan forTimeSpan)
+    {
+      return Endpoint.dsm<IBatchCheckout>().bui(service => service.Checkout(license.xrs(), id, validFrom, forTimeSpan));
+    }
+
     /// <summary>
     /// Returns the licence's checkout to the distributor.
     /// </summary>
@@ -54,6 +75,12 @@ namespace Jalvavel.Agent.Distributor
     {
       var args = new object[] { license };
       PermutedExecutionServices.ExecuteMethod(this, "c44505ca914a4c7588f7a790ae3bbb0c", "5B59B2D078E9393913663909D4FC55A3", args, null, null);
+    }
+
+    [PermutedMethod("c44505ca914a4c7588f7a790ae3bbb0c")]
+    private void CheckinBody(MR2072_fensadex license)
+    {
+      Endpoint.dsm<IBatchCheckout>().buj(service => service.Checkin(license.xrs()));
     }
   }
 }

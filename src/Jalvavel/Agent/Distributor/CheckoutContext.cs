@@ -1,5 +1,7 @@
 using System;
+using System.Linq;
 using System.Runtime.CompilerServices;
+using Norrovo.Distributor.Contracts;
 using Norrovo.Distributor.Contracts.Client.Allocation.Checkout;
 using Jalvavel.Agent.Core.Execution;
 using Jalvavel.Agent.Internal;
@@ -17,15 +19,30 @@ namespace Jalvavel.Agent.Distributor
     /// Providers are called per use, so each request can get a fresh client rather than sharing one
     /// channel.
     /// </summary>
-    private Func<BatchCheckout> _batchCheckoutProvider;
-    private Func<HttpClient> _httpClientProvider;
-    private object _sync;
-    private object _current;
-    private Mm2072_fensadex _checkoutStorageFactory;
-    private object _context;
+    internal Func<BatchCheckout> _batchCheckoutProvider;
+    internal Func<HttpClient> _httpClientProvider;
+    internal object _sync;
 
-    private CheckoutContext()
+    /// <summary>
+    /// Told, with the licence's vendor name, when the current checkout changes.
+    /// </summary>
+    internal object _current;
+    internal Mm2072_fensadex _checkoutStorageFactory;
+
+    /// <summary>
+    /// Gives the licence context that each request carries.
+    /// </summary>
+    internal object _context;
+
+    internal CheckoutContext()
     {
+    }
+
+    private MR2072_fensadex License => ((Func<MR2072_fensadex>)_context)();
+
+    private void CurrentChanged(MR2072_fensadex license)
+    {
+      ((Action<object>)_current)(license.aiu);
     }
 
     /// <summary>
@@ -37,6 +54,15 @@ namespace Jalvavel.Agent.Distributor
     {
       var args = new object[] { };
       return (IAvailableCheckout[])PermutedExecutionServices.ExecuteMethod(this, "a36c351eae8146009e8660c659f36a00", "5B59B2D078E9393913663909D4FC55A3", args, null, null);
+    }
+
+    [PermutedMethod("a36c351eae8146009e8660c659f36a00")]
+    private IAvailableCheckout[] AvailableNowBody()
+    {
+      var now = DateTime.UtcNow;
+      return EnumerateCheckouts(_batchCheckoutProvider())
+        .Select(pool => (IAvailableCheckout)new AvailableCheckout(pool.Id.Name, Minimum(now, pool.AvailableTimeSpan), Acquire))
+        .ToArray();
     }
 
     /// <summary>
@@ -57,6 +83,24 @@ namespace Jalvavel.Agent.Distributor
       return (PoolAvailability[])PermutedExecutionServices.ExecuteMethod(this, "9a80671a63024449bd2a7415c92bb761", "5B59B2D078E9393913663909D4FC55A3", args, null, null);
     }
 
+    [PermutedMethod("9a80671a63024449bd2a7415c92bb761")]
+    private PoolAvailability[] EnumerateCheckoutsBody(BatchCheckout batchCheckout)
+    {
+      if (!new ServiceAvailability(new Ma2072_fensadex(batchCheckout.Address)).IsReachable())
+      {
+        ThrowConnectionException();
+      }
+
+      var license = License;
+      var pools = Wrapper(batchCheckout, x => MP2072_fensadex.dsl(x.Address).dsm<IBatchCheckout>().bui(service => service.AvailableCheckouts(license.xrs())));
+      if (pools == null || pools.Any(pool => pool?.Id == null))
+      {
+        ThrowInvalidOperationException(batchCheckout);
+      }
+
+      return pools;
+    }
+
     /// <summary>
     /// True only when a current checkout exists; checkout is null otherwise.
     /// </summary>
@@ -73,11 +117,67 @@ namespace Jalvavel.Agent.Distributor
       return (ICheckout)PermutedExecutionServices.ExecuteMethod(this, "6fe01859d0a9435a84d52cce8c86fac1", "5B59B2D078E9393913663909D4FC55A3", args, null, null);
     }
 
+    /// <summary>
+    /// The checkout held in the files, when its lease verifies against the stored content.
+    /// </summary>
+    [PermutedMethod("6fe01859d0a9435a84d52cce8c86fac1")]
+    private ICheckout FetchCurrentBody()
+    {
+      var files = _checkoutStorageFactory;
+      lock (_sync)
+      {
+        if (!files.hac() || !new CheckoutLease { _source = files.vdf.Load("1") }.Verify(files.hag()))
+        {
+          return null;
+        }
+      }
+
+      return new ConnectedCheckout(files.hae, files.haf, () =>
+      {
+        var license = License;
+        lock (_sync)
+        {
+          ResolveWrapper(_batchCheckoutProvider(), x => x.Checkin(license));
+          files.vdf.Delete("1");
+          files.vdf.Delete("2");
+        }
+
+        CurrentChanged(license);
+      });
+    }
+
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void Acquire(string id, DateTime until)
     {
       var args = new object[] { id, until };
       PermutedExecutionServices.ExecuteMethod(this, "34f835a0e65b44d6a6edde9d777cf6ae", "5B59B2D078E9393913663909D4FC55A3", args, null, null);
+    }
+
+    /// <summary>
+    /// Checks out the pool until the given time and keeps the lease and the product configuration
+    /// in the files, once the lease verifies against the configuration.
+    /// </summary>
+    [PermutedMethod("34f835a0e65b44d6a6edde9d777cf6ae")]
+    private void AcquireBody(string id, DateTime until)
+    {
+      var batchCheckout = _batchCheckoutProvider();
+      var license = License;
+      var now = DateTime.UtcNow;
+      var checkout = Wrapper(batchCheckout, x => x.Checkout(license, new PoolId { Name = id }, now, until - now));
+      var configuration = Wrapper(_httpClientProvider(), x => x.FetchConfiguration(license));
+      var lease = new CheckoutLease { _source = checkout };
+      if (!lease.Verify(configuration))
+      {
+        ThrowInvalidOperationException(batchCheckout);
+      }
+
+      lock (_sync)
+      {
+        _checkoutStorageFactory.vdf.Save("1", lease.Serialize());
+        _checkoutStorageFactory.vdf.Save("2", configuration);
+      }
+
+      CurrentChanged(license);
     }
 
     /// <summary>
@@ -138,6 +238,13 @@ namespace Jalvavel.Agent.Distributor
     {
       var args = new object[] { };
       PermutedExecutionServices.ExecuteMethod(this, "3003ae997ad54d2ca2977ca5962e2e94", "5B59B2D078E9393913663909D4FC55A3", args, null, null);
+    }
+
+    [PermutedMethod("3003ae997ad54d2ca2977ca5962e2e94")]
+    private void ThrowConnectionExceptionBody()
+    {
+      var address = _batchCheckoutProvider().Address;
+      throw new DistributorRequestException(new System.ServiceModel.EndpointNotFoundException("No distributor is listening at " + address + "."), address);
     }
 
     Type IHideObjectMembers.GetType()

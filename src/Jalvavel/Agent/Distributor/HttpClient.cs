@@ -1,5 +1,8 @@
 using System;
+using System.Linq;
 using System.Runtime.CompilerServices;
+using Norrovo.Distributor.Contracts.Client.Allocation;
+using Norrovo.Distributor.Contracts.Client.LicenseEnumeration;
 using Jalvavel.Agent.Core.Execution;
 
 #pragma warning disable SA1649 // ignore file does not match name warning
@@ -25,6 +28,14 @@ namespace Jalvavel.Agent.Distributor
       return (HttpClient)PermutedExecutionServices.ExecuteMethod(null, "d3c61ef27573495e9737f0a5e983ad40", "5B59B2D078E9393913663909D4FC55A3", args, null, null);
     }
 
+    [PermutedMethod("d3c61ef27573495e9737f0a5e983ad40")]
+    private static HttpClient CreateBody(MP2072_fensadex endpoint)
+    {
+      return new HttpClient { _channel = endpoint };
+    }
+
+    private MP2072_fensadex Endpoint => (MP2072_fensadex)_channel;
+
     /// <summary>
     /// Used when a failure is wrapped, so it appears in DistributorRequestException.
     /// </summary>
@@ -38,6 +49,12 @@ namespace Jalvavel.Agent.Distributor
       }
     }
 
+    [PermutedMethod("acf8e5d38760476da54cf3c2ec4153bc")]
+    private Uri GetUriBody()
+    {
+      return Endpoint.oab;
+    }
+
     /// <summary>
     /// Returns the product configuration as raw bytes; decoding is left to the caller.
     /// </summary>
@@ -48,11 +65,23 @@ namespace Jalvavel.Agent.Distributor
       return (byte[])PermutedExecutionServices.ExecuteMethod(this, "27ff74a6606b4750ae26efe344c10833", "5B59B2D078E9393913663909D4FC55A3", args, null, null);
     }
 
+    [PermutedMethod("27ff74a6606b4750ae26efe344c10833")]
+    private byte[] FetchConfigurationBody(MR2072_fensadex license)
+    {
+      return Endpoint.dsm<IBatchProductConfiguration>().bui(service => service.FetchProductConfiguration(license.ToProductId()));
+    }
+
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void Relinquish(MR2072_fensadex license)
     {
       var args = new object[] { license };
       PermutedExecutionServices.ExecuteMethod(this, "6b81830a098c4ed8af39bf278c8dfb0d", "5B59B2D078E9393913663909D4FC55A3", args, null, null);
+    }
+
+    [PermutedMethod("6b81830a098c4ed8af39bf278c8dfb0d")]
+    private void RelinquishBody(MR2072_fensadex license)
+    {
+      Endpoint.dsm<IFeatureAllocation>().buj(service => service.Relinquish(license.xrs()));
     }
 
     /// <summary>
@@ -63,6 +92,12 @@ namespace Jalvavel.Agent.Distributor
     {
       var args = new object[] { license, features };
       return (byte[])PermutedExecutionServices.ExecuteMethod(this, "6c926dd7eb004306ae672f33919b4e90", "5B59B2D078E9393913663909D4FC55A3", args, null, null);
+    }
+
+    [PermutedMethod("6c926dd7eb004306ae672f33919b4e90")]
+    private byte[] AcquireBody(MR2072_fensadex license, string[] features)
+    {
+      return Endpoint.dsm<IFeatureAllocation>().bui(service => service.Acquire(license.xrs(), features.Select(FeatureIds.Create).ToArray()));
     }
   }
 }
