@@ -32,6 +32,13 @@ internal sealed class MB2072_fensadex : Ii2072_fensadex
         Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(this, "f095244de2c34737b846e1f856af11ee", "5B59B2D078E9393913663909D4FC55A3", args, (System.Type[])null, (System.Type[])null);
     }
 
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("f095244de2c34737b846e1f856af11ee")]
+    private void xjjBody(MI2072_fensadex manager, System.Func<object> getAmbientInstance)
+    {
+        kqc = manager;
+        kqd = getAmbientInstance;
+    }
+
     /// <summary>
     /// Yields (object, bytes) pairs for one product and feature. The configuration store arrives as
     /// a factory, so constructing this call never touches the store.
@@ -41,5 +48,16 @@ internal sealed class MB2072_fensadex : Ii2072_fensadex
     {
         object[] args = new object[] { productId, getConfigurationStoreOrDefault, feature };
         return (System.Collections.Generic.IEnumerable<System.Tuple<object, byte[]>>)Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(this, "0f1c743328764d7f97411c0441f4fcb5", "5B59B2D078E9393913663909D4FC55A3", args, (System.Type[])null, (System.Type[])null);
+    }
+
+    /// <summary>
+    /// Each verified configuration held for the product that enables the feature, with the licence
+    /// that checks it again.
+    /// </summary>
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("0f1c743328764d7f97411c0441f4fcb5")]
+    private System.Collections.Generic.IEnumerable<System.Tuple<object, byte[]>> EnumerateLicensesBody(Iq2072_fensadex productId, System.Func<Jalvavel.Agent.Storage.Internal.IInternalConfigurationStore> getConfigurationStoreOrDefault, string feature)
+    {
+        var holder = (jJ2072_fensadex)((MI2072_fensadex)kqc).jyo(productId, ((System.Func<object>)kqd)(), getConfigurationStoreOrDefault);
+        return System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(holder.Licenses(feature), content => System.Tuple.Create<object, byte[]>(new Mz2072_fensadex { hym = content, hyn = feature }, content)));
     }
 }

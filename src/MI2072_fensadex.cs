@@ -13,11 +13,36 @@ internal sealed class MI2072_fensadex : System.IDisposable
         jyn(dependency);
     }
 
+    /// <summary>
+    /// The composition host uses this constructor: the registry makes each product's holder from
+    /// the distributor's client and the product's checkout files.
+    /// </summary>
+    [System.Composition.ImportingConstructorAttribute]
+    public MI2072_fensadex(Jalvavel.Agent.Distributor.Core.ServiceResolution.ServiceClientResolver resolver, Jalvavel.Agent.Distributor.CheckoutStorageFactory storageFactory, Mr2072_fensadex context) : this(new MF2072_fensadex { cve = resolver, cvf = storageFactory }, context)
+    {
+    }
+
+    private MI2072_fensadex(MF2072_fensadex clients, Mr2072_fensadex context) : this(Jalvavel.Agent.Distributor.Internal.CheckoutStorageRegistry.Create(context, clients.wdw, clients.wdx))
+    {
+    }
+
+    private Jalvavel.Agent.Distributor.Internal.CheckoutStorageRegistry Registry => (Jalvavel.Agent.Distributor.Internal.CheckoutStorageRegistry)kxt;
+
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     private void jyn(Jalvavel.Agent.Distributor.Internal.CheckoutStorageRegistry dependency)
     {
         object[] args = new object[] { dependency };
         Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(this, "b8077e59b711481f9cc2c5c14bce5e38", "5B59B2D078E9393913663909D4FC55A3", args, (System.Type[])null, (System.Type[])null);
+    }
+
+    /// <summary>
+    /// Keeps the registry; when the process exits, the features granted are given back.
+    /// </summary>
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("b8077e59b711481f9cc2c5c14bce5e38")]
+    private void jynBody(Jalvavel.Agent.Distributor.Internal.CheckoutStorageRegistry dependency)
+    {
+        kxt = dependency;
+        System.AppDomain.CurrentDomain.ProcessExit += jyt;
     }
 
     private sealed class MF2072_fensadex
@@ -49,7 +74,7 @@ internal sealed class MI2072_fensadex : System.IDisposable
     /// </summary>
     public object jyo(Iq2072_fensadex productId, object vendorName, System.Func<Jalvavel.Agent.Storage.Internal.IInternalConfigurationStore> getConfigurationStore)
     {
-        var registry = (Jalvavel.Agent.Distributor.Internal.CheckoutStorageRegistry)kxt;
+        var registry = Registry;
         return registry._instances.GetOrAdd(System.Tuple.Create(productId, vendorName), key => registry._checkoutsFactory(key, getConfigurationStore));
     }
 
@@ -64,6 +89,12 @@ internal sealed class MI2072_fensadex : System.IDisposable
         Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(this, "8cb9aa6f275e4fc5b852fd651b201aae", "5B59B2D078E9393913663909D4FC55A3", args, (System.Type[])null, (System.Type[])null);
     }
 
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("8cb9aa6f275e4fc5b852fd651b201aae")]
+    private void jyrBody(Iq2072_fensadex productId, object vendorName, System.Func<Jalvavel.Agent.Storage.Internal.IInternalConfigurationStore> getConfigurationStore, System.Func<System.Collections.Generic.ISet<string>[], System.Collections.Generic.IEnumerable<string>> selector)
+    {
+        ((jJ2072_fensadex)jyo(productId, vendorName, getConfigurationStore)).Acquire(selector);
+    }
+
     /// <summary>
     /// Mf2072_fensadex.icz calls this with the vendor name it is given.
     /// </summary>
@@ -74,11 +105,34 @@ internal sealed class MI2072_fensadex : System.IDisposable
         Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(this, "64b1b5738453400e9635a831f0d5f4eb", "5B59B2D078E9393913663909D4FC55A3", args, (System.Type[])null, (System.Type[])null);
     }
 
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("64b1b5738453400e9635a831f0d5f4eb")]
+    private void jysBody(Iq2072_fensadex productId, object vendorName, System.Func<Jalvavel.Agent.Storage.Internal.IInternalConfigurationStore> getConfigurationStore)
+    {
+        ((jJ2072_fensadex)jyo(productId, vendorName, getConfigurationStore)).Refresh();
+    }
+
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     void System.IDisposable.Dispose()
     {
         object[] args = new object[0];
         Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(this, "2389f5f10f65414daa97cfc6e3e71389", "5B59B2D078E9393913663909D4FC55A3", args, (System.Type[])null, (System.Type[])null);
+    }
+
+    /// <summary>
+    /// Gives back what the distributor granted to each product and forgets the holders.
+    /// </summary>
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("2389f5f10f65414daa97cfc6e3e71389")]
+    private void DisposeBody()
+    {
+        System.AppDomain.CurrentDomain.ProcessExit -= jyt;
+        var registry = Registry;
+        registry._initialized = false;
+        foreach (jJ2072_fensadex holder in registry._instances.Values)
+        {
+            holder.Relinquish();
+        }
+
+        registry._instances.Clear();
     }
 
     /// <summary>
@@ -89,5 +143,11 @@ internal sealed class MI2072_fensadex : System.IDisposable
     {
         object[] args = new object[] { sender, e };
         Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(this, "bf1d78cfd006418ebbd909adc310e757", "5B59B2D078E9393913663909D4FC55A3", args, (System.Type[])null, (System.Type[])null);
+    }
+
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("bf1d78cfd006418ebbd909adc310e757")]
+    private void jytBody(object sender, System.EventArgs e)
+    {
+        ((System.IDisposable)this).Dispose();
     }
 }

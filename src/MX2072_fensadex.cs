@@ -37,6 +37,12 @@ internal sealed class MX2072_fensadex : Jalvavel.Agent.Distributor.IDistributedC
         }
     }
 
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("65b8dd5957e74ffc88405a3f6228d341")]
+    private System.Collections.Generic.ISet<string> GetFeaturesBody()
+    {
+        return new System.Collections.Generic.HashSet<string>(mbr());
+    }
+
     /// <summary>
     /// The selector is handed to the acquire action given at construction.
     /// </summary>
@@ -45,6 +51,24 @@ internal sealed class MX2072_fensadex : Jalvavel.Agent.Distributor.IDistributedC
     {
         object[] args = new object[] { selector };
         Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(this, "3b0fedd9ba6c4098b08edcd3158081db", "5B59B2D078E9393913663909D4FC55A3", args, (System.Type[])null, (System.Type[])null);
+    }
+
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("3b0fedd9ba6c4098b08edcd3158081db")]
+    private void AcquireBody(System.Func<System.Collections.Generic.ISet<string>[], System.Collections.Generic.IEnumerable<string>> selector)
+    {
+        mbs(selector);
+    }
+
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("1420da5262834ca8a091a9264063beba")]
+    private void AddFeaturesUpdatedBody(System.EventHandler<System.EventArgs> value)
+    {
+        mbt.FeaturesUpdated += value;
+    }
+
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("8f9861870c8a4b279d1e39ff40b6f3a3")]
+    private void RemoveFeaturesUpdatedBody(System.EventHandler<System.EventArgs> value)
+    {
+        mbt.FeaturesUpdated -= value;
     }
 
     event System.EventHandler<System.EventArgs> Jalvavel.Agent.Distributor.IDistributedContext.FeaturesUpdated

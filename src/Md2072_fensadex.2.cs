@@ -21,6 +21,19 @@ internal sealed class Md2072_fensadex : Jalvavel.Agent.Distributor.Internal.Core
         ysc = manager;
     }
 
+    /// <summary>
+    /// The composition host uses this constructor. The vendor name source is the ambient instance.
+    /// </summary>
+    [System.Composition.ImportingConstructorAttribute]
+    public Md2072_fensadex(Jalvavel.Agent.Distributor.Core.ServiceResolution.ServiceClientResolver resolver, Jalvavel.Agent.Distributor.Core.Instancing instancing, MI2072_fensadex manager, Mr2072_fensadex context) : this(new MG2072_fensadex { kcj = resolver }, new System.Func<string>(instancing.AmbientInstance), manager)
+    {
+        ysd = context;
+    }
+
+    private Md2072_fensadex(MG2072_fensadex clients, object vendorNameSource, MI2072_fensadex manager) : this(clients.ndp, clients.ndq, vendorNameSource, manager)
+    {
+    }
+
     private sealed class MG2072_fensadex
     {
         public Jalvavel.Agent.Distributor.Core.ServiceResolution.ServiceClientResolver kcj;
@@ -80,11 +93,41 @@ internal sealed class Md2072_fensadex : Jalvavel.Agent.Distributor.Internal.Core
         return (Jalvavel.Agent.Distributor.IDistributedContext)Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(this, "020a278160dc41b6993b0bb9c6118b2f", "5B59B2D078E9393913663909D4FC55A3", args, (System.Type[])null, (System.Type[])null);
     }
 
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("020a278160dc41b6993b0bb9c6118b2f")]
+    private Jalvavel.Agent.Distributor.IDistributedContext CreateBody(Jalvavel.Agent.IProductContext productContext, string vendorName)
+    {
+        var scope = new ML2072_fensadex { skl = productContext, skm = this, skn = productContext };
+        scope.sko = scope.iwj;
+        var notifier = (jJ2072_fensadex)ysc.jyo(scope.skn, vendorName, scope.sko);
+        return new MX2072_fensadex(new System.Lazy<Jalvavel.Agent.Distributor.ICheckoutContext>(scope.iwk), scope.iwl, scope.iwm, notifier);
+    }
+
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     private Jalvavel.Agent.Distributor.ICheckoutContext rtl(Iq2072_fensadex productId, System.Func<Jalvavel.Agent.Storage.Internal.IInternalConfigurationStore> getConfigurationStore)
     {
         object[] args = new object[] { productId, getConfigurationStore };
         return (Jalvavel.Agent.Distributor.ICheckoutContext)Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(this, "5bef6913d7a4430093f611bc546ed335", "5B59B2D078E9393913663909D4FC55A3", args, (System.Type[])null, (System.Type[])null);
+    }
+
+    /// <summary>
+    /// The checkout context of the product: its checkout files are in folder "0" of the store, and
+    /// the product's held features are read again when its checkout changes.
+    /// </summary>
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("5bef6913d7a4430093f611bc546ed335")]
+    private Jalvavel.Agent.Distributor.ICheckoutContext rtlBody(Iq2072_fensadex productId, System.Func<Jalvavel.Agent.Storage.Internal.IInternalConfigurationStore> getConfigurationStore)
+    {
+        var scope = new Mf2072_fensadex { kgo = this, kgp = productId, kgq = getConfigurationStore };
+        scope.kgr = productId.qky();
+        scope.kgs = getConfigurationStore();
+        return new Jalvavel.Agent.Distributor.CheckoutContext
+        {
+            _batchCheckoutProvider = yrz,
+            _httpClientProvider = ysa,
+            _sync = new object(),
+            _current = new System.Action<object>(scope.icz),
+            _checkoutStorageFactory = new Mm2072_fensadex(new Jalvavel.Agent.Distributor.Internal.CheckoutStorage(scope.idb)),
+            _context = new System.Func<MR2072_fensadex>(scope.ida),
+        };
     }
 
     private sealed class Mf2072_fensadex
@@ -120,5 +163,11 @@ internal sealed class Md2072_fensadex : Jalvavel.Agent.Distributor.Internal.Core
     {
         object[] args = new object[0];
         return (System.DateTime)Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(this, "0ea13e134e73485d956f5f25f8df0a06", "5B59B2D078E9393913663909D4FC55A3", args, (System.Type[])null, (System.Type[])null);
+    }
+
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("0ea13e134e73485d956f5f25f8df0a06")]
+    private System.DateTime rtmBody()
+    {
+        return System.DateTime.UtcNow;
     }
 }

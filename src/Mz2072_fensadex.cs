@@ -1,9 +1,9 @@
 internal sealed class Mz2072_fensadex : jf2072_fensadex
 {
-    private object hym;
-    private object hyn;
+    internal object hym;
+    internal object hyn;
 
-    private Mz2072_fensadex()
+    internal Mz2072_fensadex()
     {
     }
 
@@ -16,6 +16,18 @@ internal sealed class Mz2072_fensadex : jf2072_fensadex
     {
         object[] args = new object[] { verify };
         return (System.Tuple<bool, object>)Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(this, "30de5e8907274d95bb07d69809a118bc", "5B59B2D078E9393913663909D4FC55A3", args, (System.Type[])null, (System.Type[])null);
+    }
+
+    /// <summary>
+    /// The licence is the configuration in hym; it is valid when verify accepts it for the feature
+    /// in hyn.
+    /// </summary>
+    [Jalvavel.Agent.Core.Execution.PermutedMethod("30de5e8907274d95bb07d69809a118bc")]
+    private System.Tuple<bool, object> xhnBody(System.Func<byte[], string, bool> verify)
+    {
+        var content = (byte[])hym;
+        bool valid = content != null && verify(content, (string)hyn);
+        return System.Tuple.Create<bool, object>(valid, valid ? content : null);
     }
 
     /// <summary>

@@ -1,6 +1,7 @@
 /// <summary>
 /// The features held for one product under one vendor name: those the distributor granted and
-/// those of the checkout kept for offline use. FeaturesUpdated is raised when they change.
+/// those of the checkout kept for offline use, each only while its lease verifies.
+/// FeaturesUpdated is raised when they change.
 /// </summary>
 internal sealed class jJ2072_fensadex : System.Collections.Generic.IEnumerable<string>
 {
@@ -8,7 +9,7 @@ internal sealed class jJ2072_fensadex : System.Collections.Generic.IEnumerable<s
     private readonly System.Func<MR2072_fensadex> license;
     private readonly System.Lazy<Mm2072_fensadex> checkouts;
     private readonly object sync = new object();
-    private System.Collections.Generic.ISet<string> granted = new System.Collections.Generic.HashSet<string>();
+    private byte[] granted;
     private System.Collections.Generic.ISet<string> held = new System.Collections.Generic.HashSet<string>();
 
     public jJ2072_fensadex(System.Func<Jalvavel.Agent.Distributor.HttpClient> distributorProvider, System.Func<MR2072_fensadex> license, System.Func<Mm2072_fensadex> checkouts)
@@ -21,40 +22,61 @@ internal sealed class jJ2072_fensadex : System.Collections.Generic.IEnumerable<s
     public event System.EventHandler<System.EventArgs> FeaturesUpdated;
 
     /// <summary>
-    /// Hands the selector the feature sets that the distributor's pools offer for the product and
-    /// asks the distributor for the features that it picks.
+    /// Hands the selector the feature sets that the distributor's pools offer for the product, asks
+    /// the distributor for the features that it picks and keeps the granted configuration once the
+    /// lease verifies against it.
     /// </summary>
     public void Acquire(System.Func<System.Collections.Generic.ISet<string>[], System.Collections.Generic.IEnumerable<string>> selector)
     {
         MR2072_fensadex context = license();
         Jalvavel.Agent.Distributor.HttpClient client = distributorProvider();
         Norrovo.Distributor.Contracts.ProductId product = Jalvavel.Agent.Distributor.ProductIds.ToProductId(context);
-        System.Collections.Generic.ISet<string>[] offered;
-        byte[] result;
-        try
-        {
-            offered = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(
+        System.Collections.Generic.ISet<string>[] offered = Request(client, () => System.Linq.Enumerable.ToArray(
+            System.Linq.Enumerable.Select(
                 System.Linq.Enumerable.SelectMany(
-                    System.Linq.Enumerable.Where(MP2072_fensadex.dsl(client.Uri).dsm<Norrovo.Distributor.Contracts.Client.Diagnostics.IServiceInformation>().bui(information => information.PoolFeatures()), pool => pool.Key.Name == product.Name && pool.Key.Version == product.Version),
+                    System.Linq.Enumerable.Where(
+                        MP2072_fensadex.dsl(client.Uri).dsm<Norrovo.Distributor.Contracts.Client.Diagnostics.IServiceInformation>().bui(information => information.PoolFeatures()),
+                        pool => pool.Key.Name == product.Name && pool.Key.Version == product.Version),
                     pool => pool.Value),
-                features => (System.Collections.Generic.ISet<string>)new System.Collections.Generic.HashSet<string>(features)));
-        }
-        catch (System.Exception e)
-        {
-            throw new Jalvavel.Agent.Distributor.DistributorRequestException(e, client.Uri);
-        }
-
+                features => (System.Collections.Generic.ISet<string>)new System.Collections.Generic.HashSet<string>(features))));
         string[] picked = System.Linq.Enumerable.ToArray(selector(offered));
-        try
+        byte[] lease = Request(client, () => client.Acquire(context, picked));
+        byte[] configuration = Request(client, () => client.FetchConfiguration(context));
+        if (!new Jalvavel.Agent.Distributor.CheckoutLease { _source = lease }.Verify(configuration))
         {
-            result = client.Acquire(context, picked);
-        }
-        catch (System.Exception e)
-        {
-            throw new Jalvavel.Agent.Distributor.DistributorRequestException(e, client.Uri);
+            throw new Jalvavel.Agent.Distributor.DistributorIntegrityException(client.Uri);
         }
 
-        Grant(result);
+        lock (sync)
+        {
+            granted = configuration;
+        }
+
+        Refresh();
+    }
+
+    /// <summary>
+    /// Gives back the features that the distributor granted.
+    /// </summary>
+    public void Relinquish()
+    {
+        lock (sync)
+        {
+            if (granted == null)
+            {
+                return;
+            }
+
+            Jalvavel.Agent.Distributor.HttpClient client = distributorProvider();
+            Request(client, () =>
+            {
+                client.Relinquish(license());
+                return 42;
+            });
+            granted = null;
+        }
+
+        Refresh();
     }
 
     /// <summary>
@@ -62,7 +84,7 @@ internal sealed class jJ2072_fensadex : System.Collections.Generic.IEnumerable<s
     /// </summary>
     public void Refresh()
     {
-        System.Collections.Generic.ISet<string> now = Current();
+        var now = new System.Collections.Generic.HashSet<string>(System.Linq.Enumerable.SelectMany(Contents(), Enabled));
         bool changed;
         lock (sync)
         {
@@ -77,45 +99,57 @@ internal sealed class jJ2072_fensadex : System.Collections.Generic.IEnumerable<s
     }
 
     /// <summary>
-    /// Keeps the features of a granted lease when the lease verifies; a lease that does not verify
-    /// grants nothing.
+    /// The verified configurations that hold the feature enabled.
     /// </summary>
-    private void Grant(byte[] result)
+    public System.Collections.Generic.IEnumerable<byte[]> Licenses(string feature)
     {
-        var lease = new Jalvavel.Agent.Distributor.CheckoutLease();
-        lease._source = result;
-        FeatureLease granted = lease.Verify(result) ? FeatureLease.Read((byte[])lease._data) : null;
-        lock (sync)
-        {
-            this.granted = new System.Collections.Generic.HashSet<string>(granted == null ? new string[0] : System.Linq.Enumerable.Select(System.Linq.Enumerable.Where(granted.Features, f => f.Enabled), f => f.Name));
-        }
-
-        Refresh();
-    }
-
-    private System.Collections.Generic.ISet<string> Current()
-    {
-        var features = new System.Collections.Generic.HashSet<string>();
-        lock (sync)
-        {
-            features.UnionWith(granted);
-        }
-
-        if (checkouts.Value.hac())
-        {
-            features.UnionWith(checkouts.Value.hae());
-        }
-
-        return features;
+        return System.Linq.Enumerable.Where(Contents(), content => System.Linq.Enumerable.Contains(Enabled(content), feature));
     }
 
     public System.Collections.Generic.IEnumerator<string> GetEnumerator()
     {
-        return Current().GetEnumerator();
+        return new System.Collections.Generic.HashSet<string>(System.Linq.Enumerable.SelectMany(Contents(), Enabled)).GetEnumerator();
     }
 
     System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
     {
         return GetEnumerator();
+    }
+
+    private System.Collections.Generic.IEnumerable<byte[]> Contents()
+    {
+        var contents = new System.Collections.Generic.List<byte[]>();
+        lock (sync)
+        {
+            if (granted != null)
+            {
+                contents.Add(granted);
+            }
+        }
+
+        Mm2072_fensadex files = checkouts.Value;
+        if (files.hac() && new Jalvavel.Agent.Distributor.CheckoutLease { _source = files.vdf.Load("1") }.Verify(files.hag()))
+        {
+            contents.Add(files.hag());
+        }
+
+        return contents;
+    }
+
+    private static System.Collections.Generic.IEnumerable<string> Enabled(byte[] content)
+    {
+        return System.Linq.Enumerable.Select(System.Linq.Enumerable.Where(FeatureLease.Read(content).Features ?? new FeatureEntry[0], feature => feature.Enabled), feature => feature.Name);
+    }
+
+    private static T Request<T>(Jalvavel.Agent.Distributor.HttpClient client, System.Func<T> request)
+    {
+        try
+        {
+            return request();
+        }
+        catch (System.Exception e)
+        {
+            throw new Jalvavel.Agent.Distributor.DistributorRequestException(e, client.Uri);
+        }
     }
 }

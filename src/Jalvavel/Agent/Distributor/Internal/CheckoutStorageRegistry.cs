@@ -33,6 +33,17 @@ namespace Jalvavel.Agent.Distributor.Internal
       return (CheckoutStorageRegistry)PermutedExecutionServices.ExecuteMethod(null, "603bc19afcb044c5809b3a88932da001", "5B59B2D078E9393913663909D4FC55A3", args, null, null);
     }
 
+    [PermutedMethod("603bc19afcb044c5809b3a88932da001")]
+    private static CheckoutStorageRegistry CreateBody(Mr2072_fensadex context, Func<HttpClient> distributorProvider, Func<Func<IInternalConfigurationStore>, Mm2072_fensadex> checkoutStorageFactory)
+    {
+      return new CheckoutStorageRegistry
+      {
+        _instances = new ConcurrentDictionary<Tuple<Iq2072_fensadex, object>, jJ2072_fensadex>(),
+        _checkoutsFactory = (distributorId, getConfigurationStore) => CreateCheckouts(distributorProvider, distributorId, () => checkoutStorageFactory(getConfigurationStore), context),
+        _initialized = true,
+      };
+    }
+
     /// <summary>
     /// Builds the jJ2072_fensadex for one distributor identity, taking the storage factory lazily so no
     /// storage is opened before it is needed.
@@ -42,6 +53,15 @@ namespace Jalvavel.Agent.Distributor.Internal
     {
       var args = new object[] { distributorProvider, distributorId, checkoutStorageFactory, context };
       return (jJ2072_fensadex)PermutedExecutionServices.ExecuteMethod(null, "77815cd67ba34567924e7086c91ec93b", "5B59B2D078E9393913663909D4FC55A3", args, null, null);
+    }
+
+    /// <summary>
+    /// The licence context of the holder names the product and the vendor name of its key.
+    /// </summary>
+    [PermutedMethod("77815cd67ba34567924e7086c91ec93b")]
+    private static jJ2072_fensadex CreateCheckoutsBody(Func<HttpClient> distributorProvider, Tuple<Iq2072_fensadex, object> distributorId, Func<Mm2072_fensadex> checkoutStorageFactory, Mr2072_fensadex context)
+    {
+      return new jJ2072_fensadex(distributorProvider, () => MR2072_fensadex.iif(distributorId.Item1.qky(), Convert.ToString(distributorId.Item2, System.Globalization.CultureInfo.InvariantCulture), context), checkoutStorageFactory);
     }
   }
 }
