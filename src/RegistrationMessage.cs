@@ -44,7 +44,7 @@ internal static class RegistrationMessage {
     }
     
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    private static byte[] EncodeKeyed(string value, string key) {
+    internal static byte[] EncodeKeyed(string value, string key) {
         object[] arguments = new object[2];
         arguments[0] = value;
         arguments[1] = key;
@@ -52,7 +52,7 @@ internal static class RegistrationMessage {
     }
     
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    private static byte[] EncodeVariant(string value, string suffix) {
+    internal static byte[] EncodeVariant(string value, string suffix) {
         object[] arguments = new object[2];
         arguments[0] = value;
         arguments[1] = suffix;
@@ -60,14 +60,14 @@ internal static class RegistrationMessage {
     }
     
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    private static byte[] Encode(string value) {
+    internal static byte[] Encode(string value) {
         object[] arguments = new object[1];
         arguments[0] = value;
         return ((byte[])(Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(null, "3186071f8e2d40a39faa63cb1d051f68", "5B59B2D078E9393913663909D4FC55A3", arguments)));
     }
     
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    private static byte[] Mask(byte[] data) {
+    internal static byte[] Mask(byte[] data) {
         object[] arguments = new object[1];
         arguments[0] = data;
         return ((byte[])(Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(null, "ef46e4512f7a4228a3e0d56311eb686f", "5B59B2D078E9393913663909D4FC55A3", arguments)));

@@ -26,4 +26,27 @@ public sealed class eH2072_fensadex
     {
         return (byte[])PermutedExecutionServices.ExecuteMethod(this, "5cc6535b2f4f46ddbd6f0aa45e1711f5", "6B1FF6FC15837F80A046EAB119BB2BF2", new object[0]);
     }
+    /// <summary>
+    /// aih is the lease, aii its signature and aij the content that verified; the main version's
+    /// lease does the work.
+    /// </summary>
+    [PermutedMethod("caaa3fa75c5f40009a9f92f6c16041b4")]
+    private TimeSpan ecmBody()
+    {
+        return new Jalvavel.Agent.Distributor.CheckoutLease { _data = aij }.Validity;
+    }
+    [PermutedMethod("16107a0d52a747ae915a8ab378bb50af")]
+    private bool iwwBody(byte[] data)
+    {
+        var lease = new Jalvavel.Agent.Distributor.CheckoutLease { _source = aih };
+        bool verified = lease.Verify(data);
+        aii = aih;
+        aij = lease._data;
+        return verified;
+    }
+    [PermutedMethod("5cc6535b2f4f46ddbd6f0aa45e1711f5")]
+    private byte[] iwxBody()
+    {
+        return (byte[])aih;
+    }
 }

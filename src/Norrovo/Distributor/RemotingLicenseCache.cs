@@ -17,6 +17,12 @@ namespace Norrovo.Distributor
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return (byte[][])PermutedExecutionServices.ExecuteMethod(this, "cb9788cf6a3d4e4b90fcaedbe1d3d8cf", "6B1FF6FC15837F80A046EAB119BB2BF2", new object[0], null, null); }
         }
+
+        [PermutedMethod("cb9788cf6a3d4e4b90fcaedbe1d3d8cf")]
+        private byte[][] GetResponseParametersBody()
+        {
+            return ResponseParameterData;
+        }
     }
 
     public class LicenseCache
@@ -40,9 +46,21 @@ namespace Norrovo.Distributor
             get { return (LicenseFeature[])PermutedExecutionServices.ExecuteMethod(this, "b306d2230dcb42da8d63c7f06fd9c7ae", "6B1FF6FC15837F80A046EAB119BB2BF2", new object[0], null, null); }
         }
 
+        [PermutedMethod("b306d2230dcb42da8d63c7f06fd9c7ae")]
+        private LicenseFeature[] GetFeaturesBody()
+        {
+            return _features;
+        }
+
         public DateTime StartDate {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return (DateTime)PermutedExecutionServices.ExecuteMethod(this, "d0c83aa3e30c4d2695b7bb64fb76913a", "6B1FF6FC15837F80A046EAB119BB2BF2", new object[0], null, null); }
+        }
+
+        [PermutedMethod("d0c83aa3e30c4d2695b7bb64fb76913a")]
+        private DateTime GetStartDateBody()
+        {
+            return _startDate;
         }
 
         public DateTime EndDate {
@@ -50,14 +68,32 @@ namespace Norrovo.Distributor
             get { return (DateTime)PermutedExecutionServices.ExecuteMethod(this, "dfd8b52d3c3c44d0b45cd64cb6fd3362", "6B1FF6FC15837F80A046EAB119BB2BF2", new object[0], null, null); }
         }
 
+        [PermutedMethod("dfd8b52d3c3c44d0b45cd64cb6fd3362")]
+        private DateTime GetEndDateBody()
+        {
+            return _endDate;
+        }
+
         public Dictionary<string, byte[]> Data {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return (Dictionary<string, byte[]>)PermutedExecutionServices.ExecuteMethod(this, "717be1fa848142c3b178ab0d99ee3676", "6B1FF6FC15837F80A046EAB119BB2BF2", new object[0], null, null); }
         }
 
+        [PermutedMethod("717be1fa848142c3b178ab0d99ee3676")]
+        private Dictionary<string, byte[]> GetDataBody()
+        {
+            return _data;
+        }
+
         public int Count {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return (int)PermutedExecutionServices.ExecuteMethod(this, "58393d3844a6475aaed3b82d9dc5bc78", "6B1FF6FC15837F80A046EAB119BB2BF2", new object[0], null, null); }
+        }
+
+        [PermutedMethod("58393d3844a6475aaed3b82d9dc5bc78")]
+        private int GetCountBody()
+        {
+            return _count;
         }
     }
 
@@ -74,9 +110,21 @@ namespace Norrovo.Distributor
             get { return (string)PermutedExecutionServices.ExecuteMethod(this, "5b79868657b44c7d8e3460e0ded62f2f", "6B1FF6FC15837F80A046EAB119BB2BF2", new object[0], null, null); }
         }
 
+        [PermutedMethod("5b79868657b44c7d8e3460e0ded62f2f")]
+        private string GetNameBody()
+        {
+            return _name;
+        }
+
         public bool Enabled {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return (bool)PermutedExecutionServices.ExecuteMethod(this, "585451adb83243db8f3a5be9579b5c9a", "6B1FF6FC15837F80A046EAB119BB2BF2", new object[0], null, null); }
+        }
+
+        [PermutedMethod("585451adb83243db8f3a5be9579b5c9a")]
+        private bool GetEnabledBody()
+        {
+            return _enabled;
         }
     }
 
@@ -86,6 +134,12 @@ namespace Norrovo.Distributor
         public static string Describe(this LicenseFeature feature)
         {
             return (string)PermutedExecutionServices.ExecuteMethod(null, "0c3b3d62a1cc42c8bbc95387aa7db046", "6B1FF6FC15837F80A046EAB119BB2BF2", new object[] { feature }, null, null);
+        }
+
+        [PermutedMethod("0c3b3d62a1cc42c8bbc95387aa7db046")]
+        private static string DescribeBody(LicenseFeature feature)
+        {
+            return feature.Name + (feature.Enabled ? " (enabled)" : " (disabled)");
         }
     }
 }

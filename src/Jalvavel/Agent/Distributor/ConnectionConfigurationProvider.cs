@@ -30,6 +30,12 @@ namespace Jalvavel.Agent.Distributor
             PermutedExecutionServices.ExecuteMethod(this, "bd6cf866679b4e6994d54c353d62c6e7", "6B1FF6FC15837F80A046EAB119BB2BF2", new object[] { serviceEndpoint, behavior }, null, null);
         }
 
+        [PermutedMethod("bd6cf866679b4e6994d54c353d62c6e7")]
+        private void ApplyClientBehaviorBody(ServiceEndpoint serviceEndpoint, ClientRuntime behavior)
+        {
+            behavior.ClientMessageInspectors.Add(clientAuthenticationMessageInspector());
+        }
+
         /// <summary>
         /// Intentionally empty; this behaviour adds no binding parameters and applies nothing on
         /// the service side.

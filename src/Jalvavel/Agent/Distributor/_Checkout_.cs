@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Security;
 using Jalvavel.Agent.Distributor;
 using Jalvavel.Agent.Internal;
-using Jalvavel.Agent.Internal.NotToBeObfuscated;
 
 #pragma warning disable 1591
 

@@ -2,7 +2,6 @@ using System;
 using System.Security;
 using Jalvavel.Agent.Distributor;
 using Jalvavel.Agent.Internal;
-using Jalvavel.Agent.Internal.NotToBeObfuscated;
 
 #pragma warning disable 1591
 

@@ -2,7 +2,7 @@ using System;
 
 namespace Jalvavel.Agent.Distributor.Core.ServiceResolution
 {
-    internal class UriStore : Storage
+    internal class UriStore : ServiceUriProvider
     {
         private readonly Uri uri;
 
@@ -13,7 +13,7 @@ namespace Jalvavel.Agent.Distributor.Core.ServiceResolution
         /// <summary>
         /// Ignores the username. Every lookup returns the URI given at construction.
         /// </summary>
-        public override Uri TryResolveAddress(string username)
+        public override Uri GetVendorLocation(string username)
         {
             return uri;
         }

@@ -82,7 +82,7 @@ namespace Jalvavel.Agent.Distributor.Internal.Core
         /// Item1 is the vendor, Item2 the product, Item3 the version. Example: vendor "V", product
         /// "P", version "1.0" gives ("V", "P", "1.0").
         /// </summary>
-        public static Tuple<string, string, string> ToTuple(this ProductIdentity productId)
+        public static Tuple<string, string, string> ToTuple(this Iq2072_fensadex productId)
         {
             return new Tuple<string, string, string>(productId.Vendor, productId.Product, productId.Version);
         }

@@ -18,6 +18,11 @@ namespace Jalvavel.Agent.Distributor.Internal.Core
         const string fallbackServiceVersion = @"3.2.1946";
 
         /// <summary>
+        /// The main version's context answers every query.
+        /// </summary>
+        private static IDistributorsContext Current => new MH2072_fensadex();
+
+        /// <summary>
         /// Every query takes the base URI as an argument. The instance keeps no per-server state in
         /// fields.
         /// </summary>
@@ -28,11 +33,23 @@ namespace Jalvavel.Agent.Distributor.Internal.Core
                 new object[] { baseUri }, null, null);
         }
 
+        [PermutedMethod("e76ff666ef024a2aad78b7b6a2608f79")]
+        private bool CanConnectBody(Uri baseUri)
+        {
+            return Current.CanConnect(baseUri);
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         string IDistributorsContext.VendorName(Uri baseUri)
         {
             return (string)PermutedExecutionServices.ExecuteMethod(this, "36cf07dd45a94b769481aa20c81da3ef", "DFE174C330310038CE19DDA99B5F0AAF",
                 new object[] { baseUri }, null, null);
+        }
+
+        [PermutedMethod("36cf07dd45a94b769481aa20c81da3ef")]
+        private string VendorNameBody(Uri baseUri)
+        {
+            return Current.VendorName(baseUri);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -42,11 +59,23 @@ namespace Jalvavel.Agent.Distributor.Internal.Core
                 new object[] { baseUri }, null, null);
         }
 
+        [PermutedMethod("c5641da0e1b94453b855678f3a2d236c")]
+        private string ServiceVersionBody(Uri baseUri)
+        {
+            return Current.ServiceVersion(baseUri);
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         bool IDistributorsContext.IsServiceHealthy(Uri baseUri)
         {
             return (bool)PermutedExecutionServices.ExecuteMethod(this, "ddb8b59cb11349c1933da4c7da465f14", "DFE174C330310038CE19DDA99B5F0AAF",
                 new object[] { baseUri }, null, null);
+        }
+
+        [PermutedMethod("ddb8b59cb11349c1933da4c7da465f14")]
+        private bool IsServiceHealthyBody(Uri baseUri)
+        {
+            return Current.IsServiceHealthy(baseUri);
         }
 
         /// <summary>
@@ -58,6 +87,12 @@ namespace Jalvavel.Agent.Distributor.Internal.Core
         {
             return (IDictionary<Tuple<string, string>, string[][]>)PermutedExecutionServices.ExecuteMethod(this, "f674cdf63d41414db81b32a8413ddcdc", "DFE174C330310038CE19DDA99B5F0AAF",
                 new object[] { baseUri }, null, null);
+        }
+
+        [PermutedMethod("f674cdf63d41414db81b32a8413ddcdc")]
+        private IDictionary<Tuple<string, string>, string[][]> PoolFeaturesBody(Uri baseUri)
+        {
+            return Current.PoolFeatures(baseUri);
         }
 
         /// <summary>

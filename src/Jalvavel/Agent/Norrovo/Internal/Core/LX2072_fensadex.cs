@@ -57,10 +57,22 @@ namespace Jalvavel.Agent.Norrovo.Internal.Core
 			return (byte[])PermutedExecutionServices.ExecuteMethod(null, "07acec58cb85473fba315bd09e087ca2", "6B1FF6FC15837F80A046EAB119BB2BF2", new object[] { nvalue, nsalt },null,null);
 		}
 		
+		[PermutedMethod("07acec58cb85473fba315bd09e087ca2")]
+		private static byte[] ogxBody(string nvalue, string nsalt)
+		{
+			return RegistrationMessage.EncodeKeyed(nvalue, nsalt);
+		}
+		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static byte[] ogy(string nvalue, string nsalt)
 		{
 			return (byte[])PermutedExecutionServices.ExecuteMethod(null, "c75ba3b74c974bddbb42e7c984454eab", "6B1FF6FC15837F80A046EAB119BB2BF2", new object[] { nvalue, nsalt },null,null);
+		}
+		
+		[PermutedMethod("c75ba3b74c974bddbb42e7c984454eab")]
+		private static byte[] ogyBody(string nvalue, string nsalt)
+		{
+			return RegistrationMessage.EncodeVariant(nvalue, nsalt);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -69,10 +81,22 @@ namespace Jalvavel.Agent.Norrovo.Internal.Core
 			return (byte[])PermutedExecutionServices.ExecuteMethod(null, "3610821812494855b1a93b522426d44f", "6B1FF6FC15837F80A046EAB119BB2BF2", new object[] { nvalue },null,null);
 		}
 		
+		[PermutedMethod("3610821812494855b1a93b522426d44f")]
+		private static byte[] ogzBody(string nvalue)
+		{
+			return RegistrationMessage.Encode(nvalue);
+		}
+		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static byte[] ohb(byte[] nvalue)
 		{
 			return (byte[])PermutedExecutionServices.ExecuteMethod(null, "ecc1eb50c36d416981d1bc164fe3136e", "6B1FF6FC15837F80A046EAB119BB2BF2", new object[] { nvalue },null,null);
+		}
+		
+		[PermutedMethod("ecc1eb50c36d416981d1bc164fe3136e")]
+		private static byte[] ohbBody(byte[] nvalue)
+		{
+			return RegistrationMessage.Mask(nvalue);
 		}
 		public sealed class LH2072_fensadex
 		{
