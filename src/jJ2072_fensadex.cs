@@ -128,9 +128,13 @@ internal sealed class jJ2072_fensadex : System.Collections.Generic.IEnumerable<s
         }
 
         Mm2072_fensadex files = checkouts.Value;
-        if (files.hac() && new Jalvavel.Agent.Distributor.CheckoutLease { _source = files.vdf.Load("1") }.Verify(files.hag()))
+        if (files.hac())
         {
-            contents.Add(files.hag());
+            byte[] content = files.hag();
+            if (new Jalvavel.Agent.Distributor.CheckoutLease { _source = files.vdf.Load("1") }.Verify(content))
+            {
+                contents.Add(content);
+            }
         }
 
         return contents;
