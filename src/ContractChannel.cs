@@ -57,7 +57,11 @@ internal class ContractChannel<TContract> : System.IDisposable where TContract :
     }
     
     public void Dispose() {
-        Communication.Close();
-        factory.Close();
+        try {
+            Communication.Close();
+        }
+        finally {
+            factory.Close();
+        }
     }
 }

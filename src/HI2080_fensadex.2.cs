@@ -62,7 +62,13 @@ internal class HI2080_fensadex<TChannel> : IDisposable where TChannel : class
 
     public void Dispose()
     {
-        awo.Close();
-        esk.Close();
+        try
+        {
+            awo.Close();
+        }
+        finally
+        {
+            esk.Close();
+        }
     }
 }

@@ -111,10 +111,16 @@ namespace Jalvavel.Agent.Distributor
         /// </summary>
         public void Dispose()
         {
-            // Close throws if the channel faulted without being aborted; in that case the factory
-            // is never closed.
-            ProxyCommunicationsObject.Close();
-            channelFactory.Close();
+            // Close throws if the channel faulted without being aborted; the factory is closed
+            // all the same.
+            try
+            {
+                ProxyCommunicationsObject.Close();
+            }
+            finally
+            {
+                channelFactory.Close();
+            }
         }
     }
 
