@@ -16,7 +16,7 @@ public sealed class Agent : IDisposable
   public Agent(Uri distributor)
   {
     container = new ContainerConfiguration()
-      .WithAssembly(typeof(MH2072_fensadex).Assembly)
+      .WithAssembly(typeof(DistributorsContext).Assembly)
       .WithExport<object>(Vendor, "nu")
       .WithExport(distributor, "DistributorAddress")
       .CreateContainer();

@@ -10,15 +10,15 @@ public class CheckoutFilesTests
   public void An_item_saved_is_found_read_back_and_deleted_as_a_dat_file()
   {
     string root = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-    Mm2072_fensadex files = new CheckoutStorageFactory(null).Create(() => new FolderConfigurationStore(root));
-    ICheckoutStorage storage = files.vdf;
+    CheckoutFiles files = new CheckoutStorageFactory(null).Create(() => new FolderConfigurationStore(root));
+    ICheckoutStorage storage = files.storage;
     byte[] content = { 1, 2, 3 };
 
     storage.Save("2", content);
 
     Assert.True(File.Exists(Path.Combine(root, "0", "2.dat")));
     Assert.True(storage.Contains("2"));
-    Assert.Equal(content, files.hag());
+    Assert.Equal(content, files.LoadContent());
     storage.Delete("2");
     Assert.False(storage.Contains("2"));
     Assert.False(File.Exists(Path.Combine(root, "0", "2.dat")));

@@ -48,7 +48,7 @@ public class CheckoutTests
     using (var agent = new Agent(new Uri("http://127.0.0.1:" + StandInDistributor.FreePort() + "/")))
     {
       var checkouts = agent.Export<IContextFactory>("IContextFactory").Create(product, Agent.Vendor).Checkout;
-      var files = new CheckoutStorageFactory(null).Create(() => product.Store).vdf;
+      var files = new CheckoutStorageFactory(null).Create(() => product.Store).storage;
       files.Save("1", new byte[256]);
       files.Save("2", new byte[] { 0x0a, 0x09, 0x0a, 0x05, 0x42, 0x61, 0x73, 0x69, 0x63, 0x10, 0x01 });
 

@@ -29,7 +29,7 @@ public class DistributorStatusTests
   {
     var nowhere = new Uri("http://127.0.0.1:" + StandInDistributor.FreePort() + "/");
 
-    Assert.False(((IDistributorsContext)new MH2072_fensadex()).CanConnect(nowhere));
+    Assert.False(((IDistributorsContext)new DistributorsContext()).CanConnect(nowhere));
   }
 
   [Fact]
@@ -37,7 +37,7 @@ public class DistributorStatusTests
   {
     using (var distributor = StandInDistributor.Start(serviceVersion: null))
     {
-      Assert.Equal("3.2.1946", ((IDistributorsContext)new MH2072_fensadex()).ServiceVersion(distributor.BaseUri));
+      Assert.Equal("3.2.1946", ((IDistributorsContext)new DistributorsContext()).ServiceVersion(distributor.BaseUri));
     }
   }
 
@@ -46,7 +46,7 @@ public class DistributorStatusTests
   {
     var distributor = StandInDistributor.Start();
     int port = distributor.Port;
-    var client = new DistributorClient(new Ma2072_fensadex(distributor.BaseUri));
+    var client = new DistributorClient(new FixedServiceUriProvider(distributor.BaseUri));
     Assert.True(client.Call<IServiceHealth, bool>(health => health.IsHealthy()));
 
     distributor.Dispose();

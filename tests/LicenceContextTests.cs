@@ -8,9 +8,9 @@ public class LicenceContextTests
   [Fact]
   public void Each_request_carries_the_licence_context_with_every_value_masked()
   {
-    var license = MR2072_fensadex.iif(Tuple.Create("Example Vendor", "Example Product", "1.0"), "Example Vendor", new Mr2072_fensadex("agent information"));
+    var license = LicenseContext.Create(Tuple.Create("Example Vendor", "Example Product", "1.0"), "Example Vendor", new DistributorContext("agent information"));
 
-    var context = license.xrs();
+    var context = license.ToRegistrationMessage();
 
     Assert.Equal(13, context.Count);
     Assert.All(context.Values, value => Assert.NotEqual(0, value[0]));

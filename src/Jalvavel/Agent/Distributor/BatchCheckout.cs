@@ -20,19 +20,19 @@ namespace Jalvavel.Agent.Distributor
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    internal static BatchCheckout Create(MP2072_fensadex endpoint)
+    internal static BatchCheckout Create(DistributorEndpoint endpoint)
     {
       var args = new object[] { endpoint };
       return (BatchCheckout)PermutedExecutionServices.ExecuteMethod(null, "1b57302c85b74bfeb1941e41b2680ad2", "5B59B2D078E9393913663909D4FC55A3", args, null, null);
     }
 
     [PermutedMethod("1b57302c85b74bfeb1941e41b2680ad2")]
-    private static BatchCheckout CreateBody(MP2072_fensadex endpoint)
+    private static BatchCheckout CreateBody(DistributorEndpoint endpoint)
     {
       return new BatchCheckout { _channel = endpoint };
     }
 
-    private MP2072_fensadex Endpoint => (MP2072_fensadex)_channel;
+    private DistributorEndpoint Endpoint => (DistributorEndpoint)_channel;
 
     public Uri Address
     {
@@ -47,7 +47,7 @@ namespace Jalvavel.Agent.Distributor
     [PermutedMethod("f8f2f253022443ecb6539d0a547f6f5c")]
     private Uri GetAddressBody()
     {
-      return Endpoint.oab;
+      return Endpoint.Uri;
     }
 
     /// <summary>
@@ -55,32 +55,32 @@ namespace Jalvavel.Agent.Distributor
     /// and returns the raw serialized checkout bytes.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public byte[] Checkout(MR2072_fensadex license, PoolId id, DateTime validFrom, TimeSpan forTimeSpan)
+    public byte[] Checkout(LicenseContext license, PoolId id, DateTime validFrom, TimeSpan forTimeSpan)
     {
       var args = new object[] { license, id, validFrom, forTimeSpan };
       return (byte[])PermutedExecutionServices.ExecuteMethod(this, "8649527d8af8477bb92df68785e7ee51", "5B59B2D078E9393913663909D4FC55A3", args, null, null);
     }
 
     [PermutedMethod("8649527d8af8477bb92df68785e7ee51")]
-    private byte[] CheckoutBody(MR2072_fensadex license, PoolId id, DateTime validFrom, TimeSpan forTimeSpan)
+    private byte[] CheckoutBody(LicenseContext license, PoolId id, DateTime validFrom, TimeSpan forTimeSpan)
     {
-      return Endpoint.dsm<IBatchCheckout>().bui(service => service.Checkout(license.xrs(), id, validFrom, forTimeSpan));
+      return Endpoint.Service<IBatchCheckout>().Call(service => service.Checkout(license.ToRegistrationMessage(), id, validFrom, forTimeSpan));
     }
 
     /// <summary>
     /// Returns the licence's checkout to the distributor.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public void Checkin(MR2072_fensadex license)
+    public void Checkin(LicenseContext license)
     {
       var args = new object[] { license };
       PermutedExecutionServices.ExecuteMethod(this, "c44505ca914a4c7588f7a790ae3bbb0c", "5B59B2D078E9393913663909D4FC55A3", args, null, null);
     }
 
     [PermutedMethod("c44505ca914a4c7588f7a790ae3bbb0c")]
-    private void CheckinBody(MR2072_fensadex license)
+    private void CheckinBody(LicenseContext license)
     {
-      Endpoint.dsm<IBatchCheckout>().buj(service => service.Checkin(license.xrs()));
+      Endpoint.Service<IBatchCheckout>().Run(service => service.Checkin(license.ToRegistrationMessage()));
     }
   }
 }

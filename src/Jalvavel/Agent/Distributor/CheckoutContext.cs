@@ -27,7 +27,7 @@ namespace Jalvavel.Agent.Distributor
     /// Told, with the licence's vendor name, when the current checkout changes.
     /// </summary>
     internal object _current;
-    internal Mm2072_fensadex _checkoutStorageFactory;
+    internal CheckoutFiles _checkoutStorageFactory;
 
     /// <summary>
     /// Gives the licence context that each request carries.
@@ -38,11 +38,11 @@ namespace Jalvavel.Agent.Distributor
     {
     }
 
-    private MR2072_fensadex License => ((Func<MR2072_fensadex>)_context)();
+    private LicenseContext License => ((Func<LicenseContext>)_context)();
 
-    private void CurrentChanged(MR2072_fensadex license)
+    private void CurrentChanged(LicenseContext license)
     {
-      ((Action<object>)_current)(license.aiu);
+      ((Action<object>)_current)(license.VendorName);
     }
 
     /// <summary>
@@ -86,13 +86,13 @@ namespace Jalvavel.Agent.Distributor
     [PermutedMethod("9a80671a63024449bd2a7415c92bb761")]
     private PoolAvailability[] EnumerateCheckoutsBody(BatchCheckout batchCheckout)
     {
-      if (!new ServiceAvailability(new Ma2072_fensadex(batchCheckout.Address)).IsReachable())
+      if (!new ServiceAvailability(new FixedServiceUriProvider(batchCheckout.Address)).IsReachable())
       {
         ThrowConnectionException();
       }
 
       var license = License;
-      var pools = Wrapper(batchCheckout, x => MP2072_fensadex.dsl(x.Address).dsm<IBatchCheckout>().bui(service => service.AvailableCheckouts(license.xrs())));
+      var pools = Wrapper(batchCheckout, x => DistributorEndpoint.Open(x.Address).Service<IBatchCheckout>().Call(service => service.AvailableCheckouts(license.ToRegistrationMessage())));
       if (pools == null || pools.Any(pool => pool?.Id == null))
       {
         ThrowInvalidOperationException(batchCheckout);
@@ -126,20 +126,20 @@ namespace Jalvavel.Agent.Distributor
       var files = _checkoutStorageFactory;
       lock (_sync)
       {
-        if (!files.hac() || !new CheckoutLease { _source = files.vdf.Load("1") }.Verify(files.hag()))
+        if (!files.HasCheckout() || !new CheckoutLease { _source = files.storage.Load("1") }.Verify(files.LoadContent()))
         {
           return null;
         }
       }
 
-      return new ConnectedCheckout(files.hae, files.haf, () =>
+      return new ConnectedCheckout(files.GetFeatures, files.GetValidUntil, () =>
       {
         var license = License;
         lock (_sync)
         {
           ResolveWrapper(_batchCheckoutProvider(), x => x.Checkin(license));
-          files.vdf.Delete("1");
-          files.vdf.Delete("2");
+          files.storage.Delete("1");
+          files.storage.Delete("2");
         }
 
         CurrentChanged(license);
@@ -173,8 +173,8 @@ namespace Jalvavel.Agent.Distributor
 
       lock (_sync)
       {
-        _checkoutStorageFactory.vdf.Save("1", lease.Serialize());
-        _checkoutStorageFactory.vdf.Save("2", configuration);
+        _checkoutStorageFactory.storage.Save("1", lease.Serialize());
+        _checkoutStorageFactory.storage.Save("2", configuration);
       }
 
       CurrentChanged(license);

@@ -24,10 +24,10 @@ namespace Jalvavel.Agent.Distributor
     /// The checkout files of the product whose configuration store the delegate gives; any failure
     /// to open them reaches the caller as a CheckoutStorageAccessException.
     /// </summary>
-    public Mm2072_fensadex Create(Func<IInternalConfigurationStore> getConfigurationStore)
+    public CheckoutFiles Create(Func<IInternalConfigurationStore> getConfigurationStore)
     {
       var scope = new StoreScope { Store = getConfigurationStore() };
-      return new Mm2072_fensadex(new Internal.CheckoutStorage(scope.Create));
+      return new CheckoutFiles(new Internal.CheckoutStorage(scope.Create));
     }
 
     private sealed class StoreScope
@@ -37,7 +37,7 @@ namespace Jalvavel.Agent.Distributor
       internal ICheckoutStorage Create()
       {
         // All checkouts live in the folder named "0" of the configuration store.
-        return new MK2072_fensadex(Store.GetFolder("0"));
+        return new FolderCheckoutStorage(Store.GetFolder("0"));
       }
     }
   }

@@ -22,19 +22,19 @@ namespace Jalvavel.Agent.Distributor
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    internal static HttpClient Create(MP2072_fensadex endpoint)
+    internal static HttpClient Create(DistributorEndpoint endpoint)
     {
       var args = new object[] { endpoint };
       return (HttpClient)PermutedExecutionServices.ExecuteMethod(null, "d3c61ef27573495e9737f0a5e983ad40", "5B59B2D078E9393913663909D4FC55A3", args, null, null);
     }
 
     [PermutedMethod("d3c61ef27573495e9737f0a5e983ad40")]
-    private static HttpClient CreateBody(MP2072_fensadex endpoint)
+    private static HttpClient CreateBody(DistributorEndpoint endpoint)
     {
       return new HttpClient { _channel = endpoint };
     }
 
-    private MP2072_fensadex Endpoint => (MP2072_fensadex)_channel;
+    private DistributorEndpoint Endpoint => (DistributorEndpoint)_channel;
 
     /// <summary>
     /// Used when a failure is wrapped, so it appears in DistributorRequestException.
@@ -52,52 +52,52 @@ namespace Jalvavel.Agent.Distributor
     [PermutedMethod("acf8e5d38760476da54cf3c2ec4153bc")]
     private Uri GetUriBody()
     {
-      return Endpoint.oab;
+      return Endpoint.Uri;
     }
 
     /// <summary>
     /// Returns the product configuration as raw bytes; decoding is left to the caller.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public byte[] FetchConfiguration(MR2072_fensadex license)
+    public byte[] FetchConfiguration(LicenseContext license)
     {
       var args = new object[] { license };
       return (byte[])PermutedExecutionServices.ExecuteMethod(this, "27ff74a6606b4750ae26efe344c10833", "5B59B2D078E9393913663909D4FC55A3", args, null, null);
     }
 
     [PermutedMethod("27ff74a6606b4750ae26efe344c10833")]
-    private byte[] FetchConfigurationBody(MR2072_fensadex license)
+    private byte[] FetchConfigurationBody(LicenseContext license)
     {
-      return Endpoint.dsm<IBatchProductConfiguration>().bui(service => service.FetchProductConfiguration(license.ToProductId()));
+      return Endpoint.Service<IBatchProductConfiguration>().Call(service => service.FetchProductConfiguration(license.ToProductId()));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public void Relinquish(MR2072_fensadex license)
+    public void Relinquish(LicenseContext license)
     {
       var args = new object[] { license };
       PermutedExecutionServices.ExecuteMethod(this, "6b81830a098c4ed8af39bf278c8dfb0d", "5B59B2D078E9393913663909D4FC55A3", args, null, null);
     }
 
     [PermutedMethod("6b81830a098c4ed8af39bf278c8dfb0d")]
-    private void RelinquishBody(MR2072_fensadex license)
+    private void RelinquishBody(LicenseContext license)
     {
-      Endpoint.dsm<IFeatureAllocation>().buj(service => service.Relinquish(license.xrs()));
+      Endpoint.Service<IFeatureAllocation>().Run(service => service.Relinquish(license.ToRegistrationMessage()));
     }
 
     /// <summary>
     /// Acquires the listed features for the licence and returns the raw bytes of the result.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public byte[] Acquire(MR2072_fensadex license, string[] features)
+    public byte[] Acquire(LicenseContext license, string[] features)
     {
       var args = new object[] { license, features };
       return (byte[])PermutedExecutionServices.ExecuteMethod(this, "6c926dd7eb004306ae672f33919b4e90", "5B59B2D078E9393913663909D4FC55A3", args, null, null);
     }
 
     [PermutedMethod("6c926dd7eb004306ae672f33919b4e90")]
-    private byte[] AcquireBody(MR2072_fensadex license, string[] features)
+    private byte[] AcquireBody(LicenseContext license, string[] features)
     {
-      return Endpoint.dsm<IFeatureAllocation>().bui(service => service.Acquire(license.xrs(), features.Select(FeatureIds.Create).ToArray()));
+      return Endpoint.Service<IFeatureAllocation>().Call(service => service.Acquire(license.ToRegistrationMessage(), features.Select(FeatureIds.Create).ToArray()));
     }
   }
 }

@@ -10,9 +10,9 @@ namespace Jalvavel.Agent.Distributor
     /// Takes the name and version from the second and third items of the licence's product tuple;
     /// the first item is not used.
     /// </summary>
-    internal static ProductId ToProductId(this MR2072_fensadex license)
+    internal static ProductId ToProductId(this LicenseContext license)
     {
-      var product = license.aiv;
+      var product = license.Product;
       return new ProductId { Name = product.Item2, Version = product.Item3 };
     }
   }

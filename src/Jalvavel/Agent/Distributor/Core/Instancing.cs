@@ -10,17 +10,17 @@ namespace Jalvavel.Agent.Distributor.Core
   [Shared]
   internal sealed class Instancing
   {
-    private readonly Mr2072_fensadex _context;
+    private readonly DistributorContext _context;
 
     [ImportingConstructor]
-    public Instancing(Mr2072_fensadex context)
+    public Instancing(DistributorContext context)
     {
       _context = context;
     }
 
     public string AmbientInstance()
     {
-      return System.Convert.ToString(_context.usg, System.Globalization.CultureInfo.InvariantCulture);
+      return System.Convert.ToString(_context.information, System.Globalization.CultureInfo.InvariantCulture);
     }
   }
 }

@@ -21,9 +21,9 @@ namespace Jalvavel.Agent.Distributor.Core.ServiceResolution
     /// <summary>
     /// Each call opens a new endpoint of the distributor and hands it to create.
     /// </summary>
-    internal object xuk(Func<MP2072_fensadex, object> create)
+    internal object Resolve(Func<DistributorEndpoint, object> create)
     {
-      return create(MP2072_fensadex.dsl(_address));
+      return create(DistributorEndpoint.Open(_address));
     }
   }
 }

@@ -20,7 +20,7 @@ namespace Jalvavel.Agent.Distributor.Internal.Core
         /// <summary>
         /// The main version's context answers every query.
         /// </summary>
-        private static IDistributorsContext Current => new MH2072_fensadex();
+        private static IDistributorsContext Current => new DistributorsContext();
 
         /// <summary>
         /// Every query takes the base URI as an argument. The instance keeps no per-server state in

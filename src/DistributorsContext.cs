@@ -1,32 +1,32 @@
 [System.Composition.ExportAttribute("IDistributorsContext", typeof(object))]
 [System.Composition.ExportMetadataAttribute("PermutationId", (object)"fensadex-4.1.2072.29")]
-internal sealed class MH2072_fensadex : Jalvavel.Agent.Distributor.IDistributorsContext, Jalvavel.Agent.Internal.IHideObjectMembers
+internal sealed class DistributorsContext : Jalvavel.Agent.Distributor.IDistributorsContext, Jalvavel.Agent.Internal.IHideObjectMembers
 {
-    private const string nas = "3.2.1946";
+    private const string LegacyServiceVersion = "3.2.1946";
 
     [System.Serializable]
-    private sealed class MJ2072_fensadex
+    private sealed class Lambdas
     {
-        public static readonly MH2072_fensadex.MJ2072_fensadex kbz;
-        public static System.Func<Norrovo.Distributor.Contracts.Client.Diagnostics.IServiceHealth, bool> kca;
-        public static System.Func<Norrovo.Distributor.Contracts.Client.Diagnostics.IServiceInformation, System.Collections.Generic.IDictionary<Norrovo.Distributor.Contracts.ProductId, string[][]>> kcb;
-        public static System.Func<System.Collections.Generic.KeyValuePair<Norrovo.Distributor.Contracts.ProductId, string[][]>, System.Tuple<string, string>> kcc;
-        public static System.Func<System.Collections.Generic.KeyValuePair<Norrovo.Distributor.Contracts.ProductId, string[][]>, string[][]> kcd;
+        public static readonly DistributorsContext.Lambdas Instance;
+        public static System.Func<Norrovo.Distributor.Contracts.Client.Diagnostics.IServiceHealth, bool> IsHealthyCall;
+        public static System.Func<Norrovo.Distributor.Contracts.Client.Diagnostics.IServiceInformation, System.Collections.Generic.IDictionary<Norrovo.Distributor.Contracts.ProductId, string[][]>> PoolFeaturesCall;
+        public static System.Func<System.Collections.Generic.KeyValuePair<Norrovo.Distributor.Contracts.ProductId, string[][]>, System.Tuple<string, string>> KeySelector;
+        public static System.Func<System.Collections.Generic.KeyValuePair<Norrovo.Distributor.Contracts.ProductId, string[][]>, string[][]> ValueSelector;
 
-        static MJ2072_fensadex()
+        static Lambdas()
         {
-            kbz = new MH2072_fensadex.MJ2072_fensadex();
+            Instance = new DistributorsContext.Lambdas();
         }
 
         /// <summary>
         /// A health check counts as passing only when IsHealthy returns true.
         /// </summary>
-        internal bool ttd(Norrovo.Distributor.Contracts.Client.Diagnostics.IServiceHealth health)
+        internal bool IsHealthy(Norrovo.Distributor.Contracts.Client.Diagnostics.IServiceHealth health)
         {
             return health.IsHealthy();
         }
 
-        internal System.Collections.Generic.IDictionary<Norrovo.Distributor.Contracts.ProductId, string[][]> tte(Norrovo.Distributor.Contracts.Client.Diagnostics.IServiceInformation information)
+        internal System.Collections.Generic.IDictionary<Norrovo.Distributor.Contracts.ProductId, string[][]> PoolFeatures(Norrovo.Distributor.Contracts.Client.Diagnostics.IServiceInformation information)
         {
             return information.PoolFeatures();
         }
@@ -35,15 +35,15 @@ internal sealed class MH2072_fensadex : Jalvavel.Agent.Distributor.IDistributors
         /// The key is reduced to (Name, Version). Tuple compares by value, so two ids that match on
         /// both fields become equal keys.
         /// </summary>
-        internal System.Tuple<string, string> ttf(System.Collections.Generic.KeyValuePair<Norrovo.Distributor.Contracts.ProductId, string[][]> pair)
+        internal System.Tuple<string, string> SelectKey(System.Collections.Generic.KeyValuePair<Norrovo.Distributor.Contracts.ProductId, string[][]> pair)
         {
-            return MC2072_fensadex.vaz(pair.Key);
+            return ProductIdExtensions.ToNameAndVersion(pair.Key);
         }
 
         /// <summary>
         /// The inner arrays are handed through as is, so no copy is made.
         /// </summary>
-        internal string[][] ttg(System.Collections.Generic.KeyValuePair<Norrovo.Distributor.Contracts.ProductId, string[][]> pair)
+        internal string[][] SelectValue(System.Collections.Generic.KeyValuePair<Norrovo.Distributor.Contracts.ProductId, string[][]> pair)
         {
             return pair.Value;
         }
@@ -78,8 +78,9 @@ internal sealed class MH2072_fensadex : Jalvavel.Agent.Distributor.IDistributors
     }
 
     /// <summary>
-    /// The result is keyed by the (Name, Version) tuple produced by MC2072_fensadex.vaz, and each
-    /// value is the server's string[][] for that product.
+    /// The result is keyed by the (Name, Version) tuple produced by
+    /// ProductIdExtensions.ToNameAndVersion, and each value is the server's string[][] for that
+    /// product.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     System.Collections.Generic.IDictionary<System.Tuple<string, string>, string[][]> Jalvavel.Agent.Distributor.IDistributorsContext.PoolFeatures(System.Uri baseUri)
@@ -91,43 +92,43 @@ internal sealed class MH2072_fensadex : Jalvavel.Agent.Distributor.IDistributors
     [Jalvavel.Agent.Core.Execution.PermutedMethod("edf83259a7e44d8e9007facc0a092f8b")]
     private bool CanConnectBody(System.Uri baseUri)
     {
-        return new ServiceAvailability(new Ma2072_fensadex(baseUri)).IsReachable();
+        return new ServiceAvailability(new FixedServiceUriProvider(baseUri)).IsReachable();
     }
 
     [Jalvavel.Agent.Core.Execution.PermutedMethod("60d84a0f22794eb987d7f5c62f5f0e75")]
     private string VendorNameBody(System.Uri baseUri)
     {
-        return new DistributorClient(new Ma2072_fensadex(baseUri)).GetVendorName();
+        return new DistributorClient(new FixedServiceUriProvider(baseUri)).GetVendorName();
     }
 
     /// <summary>
     /// A distributor that has no version endpoint is one older than the version endpoint, which
-    /// answers as version nas.
+    /// answers as version LegacyServiceVersion.
     /// </summary>
     [Jalvavel.Agent.Core.Execution.PermutedMethod("fdf598e2e4cc42bca4a83ec505698f17")]
     private string ServiceVersionBody(System.Uri baseUri)
     {
         try
         {
-            return new DistributorClient(new Ma2072_fensadex(baseUri)).GetServiceVersion();
+            return new DistributorClient(new FixedServiceUriProvider(baseUri)).GetServiceVersion();
         }
         catch (System.ServiceModel.EndpointNotFoundException)
         {
-            return nas;
+            return LegacyServiceVersion;
         }
     }
 
     [Jalvavel.Agent.Core.Execution.PermutedMethod("d75e0a0d9531484e9a1d43de943b8bba")]
     private bool IsServiceHealthyBody(System.Uri baseUri)
     {
-        return MP2072_fensadex.dsl(baseUri).dsm<Norrovo.Distributor.Contracts.Client.Diagnostics.IServiceHealth>().bui(MJ2072_fensadex.kca ?? (MJ2072_fensadex.kca = MJ2072_fensadex.kbz.ttd));
+        return DistributorEndpoint.Open(baseUri).Service<Norrovo.Distributor.Contracts.Client.Diagnostics.IServiceHealth>().Call(Lambdas.IsHealthyCall ?? (Lambdas.IsHealthyCall = Lambdas.Instance.IsHealthy));
     }
 
     [Jalvavel.Agent.Core.Execution.PermutedMethod("35514e77803a4df7ae25c1cea27d02cc")]
     private System.Collections.Generic.IDictionary<System.Tuple<string, string>, string[][]> PoolFeaturesBody(System.Uri baseUri)
     {
-        System.Collections.Generic.IDictionary<Norrovo.Distributor.Contracts.ProductId, string[][]> pools = MP2072_fensadex.dsl(baseUri).dsm<Norrovo.Distributor.Contracts.Client.Diagnostics.IServiceInformation>().bui(MJ2072_fensadex.kcb ?? (MJ2072_fensadex.kcb = MJ2072_fensadex.kbz.tte));
-        return System.Linq.Enumerable.ToDictionary(pools, MJ2072_fensadex.kcc ?? (MJ2072_fensadex.kcc = MJ2072_fensadex.kbz.ttf), MJ2072_fensadex.kcd ?? (MJ2072_fensadex.kcd = MJ2072_fensadex.kbz.ttg));
+        System.Collections.Generic.IDictionary<Norrovo.Distributor.Contracts.ProductId, string[][]> pools = DistributorEndpoint.Open(baseUri).Service<Norrovo.Distributor.Contracts.Client.Diagnostics.IServiceInformation>().Call(Lambdas.PoolFeaturesCall ?? (Lambdas.PoolFeaturesCall = Lambdas.Instance.PoolFeatures));
+        return System.Linq.Enumerable.ToDictionary(pools, Lambdas.KeySelector ?? (Lambdas.KeySelector = Lambdas.Instance.SelectKey), Lambdas.ValueSelector ?? (Lambdas.ValueSelector = Lambdas.Instance.SelectValue));
     }
 
     System.Type Jalvavel.Agent.Internal.IHideObjectMembers.GetType()

@@ -1,10 +1,10 @@
-internal class Ma2072_fensadex : ServiceUriProvider
+internal class FixedServiceUriProvider : ServiceUriProvider
 {
-    private readonly System.Uri psp;
+    private readonly System.Uri address;
 
-    public Ma2072_fensadex(System.Uri uri)
+    public FixedServiceUriProvider(System.Uri uri)
     {
-        psp = uri;
+        address = uri;
     }
 
     /// <summary>
@@ -12,6 +12,6 @@ internal class Ma2072_fensadex : ServiceUriProvider
     /// </summary>
     public override System.Uri GetVendorLocation(string contract)
     {
-        return psp;
+        return address;
     }
 }

@@ -3,20 +3,20 @@
 /// those of the checkout kept for offline use, each only while its lease verifies.
 /// FeaturesUpdated is raised when they change.
 /// </summary>
-internal sealed class jJ2072_fensadex : System.Collections.Generic.IEnumerable<string>
+internal sealed class Checkouts : System.Collections.Generic.IEnumerable<string>
 {
     private readonly System.Func<Jalvavel.Agent.Distributor.HttpClient> distributorProvider;
-    private readonly System.Func<MR2072_fensadex> license;
-    private readonly System.Lazy<Mm2072_fensadex> checkouts;
+    private readonly System.Func<LicenseContext> license;
+    private readonly System.Lazy<CheckoutFiles> checkouts;
     private readonly object sync = new object();
     private byte[] granted;
     private System.Collections.Generic.ISet<string> held = new System.Collections.Generic.HashSet<string>();
 
-    public jJ2072_fensadex(System.Func<Jalvavel.Agent.Distributor.HttpClient> distributorProvider, System.Func<MR2072_fensadex> license, System.Func<Mm2072_fensadex> checkouts)
+    public Checkouts(System.Func<Jalvavel.Agent.Distributor.HttpClient> distributorProvider, System.Func<LicenseContext> license, System.Func<CheckoutFiles> checkouts)
     {
         this.distributorProvider = distributorProvider;
         this.license = license;
-        this.checkouts = new System.Lazy<Mm2072_fensadex>(checkouts);
+        this.checkouts = new System.Lazy<CheckoutFiles>(checkouts);
     }
 
     public event System.EventHandler<System.EventArgs> FeaturesUpdated;
@@ -28,14 +28,14 @@ internal sealed class jJ2072_fensadex : System.Collections.Generic.IEnumerable<s
     /// </summary>
     public void Acquire(System.Func<System.Collections.Generic.ISet<string>[], System.Collections.Generic.IEnumerable<string>> selector)
     {
-        MR2072_fensadex context = license();
+        LicenseContext context = license();
         Jalvavel.Agent.Distributor.HttpClient client = distributorProvider();
         Norrovo.Distributor.Contracts.ProductId product = Jalvavel.Agent.Distributor.ProductIds.ToProductId(context);
         System.Collections.Generic.ISet<string>[] offered = Request(client, () => System.Linq.Enumerable.ToArray(
             System.Linq.Enumerable.Select(
                 System.Linq.Enumerable.SelectMany(
                     System.Linq.Enumerable.Where(
-                        MP2072_fensadex.dsl(client.Uri).dsm<Norrovo.Distributor.Contracts.Client.Diagnostics.IServiceInformation>().bui(information => information.PoolFeatures()),
+                        DistributorEndpoint.Open(client.Uri).Service<Norrovo.Distributor.Contracts.Client.Diagnostics.IServiceInformation>().Call(information => information.PoolFeatures()),
                         pool => pool.Key.Name == product.Name && pool.Key.Version == product.Version),
                     pool => pool.Value),
                 features => (System.Collections.Generic.ISet<string>)new System.Collections.Generic.HashSet<string>(features))));
@@ -127,11 +127,11 @@ internal sealed class jJ2072_fensadex : System.Collections.Generic.IEnumerable<s
             }
         }
 
-        Mm2072_fensadex files = checkouts.Value;
-        if (files.hac())
+        CheckoutFiles files = checkouts.Value;
+        if (files.HasCheckout())
         {
-            byte[] content = files.hag();
-            if (new Jalvavel.Agent.Distributor.CheckoutLease { _source = files.vdf.Load("1") }.Verify(content))
+            byte[] content = files.LoadContent();
+            if (new Jalvavel.Agent.Distributor.CheckoutLease { _source = files.storage.Load("1") }.Verify(content))
             {
                 contents.Add(content);
             }

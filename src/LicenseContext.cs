@@ -1,29 +1,30 @@
 /// <summary>
-/// Describes one product under a vendor name. The constructor is private, so iif is the only way to
-/// obtain an instance.
+/// Describes one product under a vendor name. The constructor is private, so Create is the only way
+/// to obtain an instance.
 /// </summary>
-internal sealed class MR2072_fensadex
+internal sealed class LicenseContext
 {
-    private object owg;
-    private object owh;
-    private object owi;
+    private object product;
+    private object vendorName;
+    private object source;
 
-    private MR2072_fensadex()
+    private LicenseContext()
     {
     }
 
     /// <summary>
-    /// product uses the three-string shape that Mo2072_fensadex.qky builds, (Vendor, Product,
-    /// Version). Mf2072_fensadex.ida passes the string from the vendor name source as name.
+    /// product uses the three-string shape that ProductIdentityExtensions.ToProductTuple builds,
+    /// (Vendor, Product, Version). CheckoutScope.CreateLicenseContext passes the string from the
+    /// vendor name source as name.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    public static MR2072_fensadex iif(System.Tuple<string, string, string> product, string name, Mr2072_fensadex source)
+    public static LicenseContext Create(System.Tuple<string, string, string> product, string name, DistributorContext source)
     {
         object[] args = new object[] { product, name, source };
-        return (MR2072_fensadex)Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(null, "7b13d1907dbe4f53945d24f917f83f85", "5B59B2D078E9393913663909D4FC55A3", args, (System.Type[])null, (System.Type[])null);
+        return (LicenseContext)Jalvavel.Agent.Core.Execution.PermutedExecutionServices.ExecuteMethod(null, "7b13d1907dbe4f53945d24f917f83f85", "5B59B2D078E9393913663909D4FC55A3", args, (System.Type[])null, (System.Type[])null);
     }
 
-    public string aiu
+    public string VendorName
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         get
@@ -34,9 +35,9 @@ internal sealed class MR2072_fensadex
     }
 
     /// <summary>
-    /// Has the same three-string tuple shape as the product argument of iif.
+    /// Has the same three-string tuple shape as the product argument of Create.
     /// </summary>
-    public System.Tuple<string, string, string> aiv
+    public System.Tuple<string, string, string> Product
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         get
@@ -46,7 +47,7 @@ internal sealed class MR2072_fensadex
         }
     }
 
-    public string aiw
+    public string HostInformation
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         get
@@ -57,29 +58,29 @@ internal sealed class MR2072_fensadex
     }
 
     [Jalvavel.Agent.Core.Execution.PermutedMethod("7b13d1907dbe4f53945d24f917f83f85")]
-    private static MR2072_fensadex iifBody(System.Tuple<string, string, string> product, string name, Mr2072_fensadex source)
+    private static LicenseContext CreateBody(System.Tuple<string, string, string> product, string name, DistributorContext source)
     {
-        return new MR2072_fensadex { owg = product, owh = name, owi = source };
+        return new LicenseContext { product = product, vendorName = name, source = source };
     }
 
     [Jalvavel.Agent.Core.Execution.PermutedMethod("6f3a2862841e4124b62d6d93e96e7628")]
-    private string aiuBody()
+    private string VendorNameBody()
     {
-        return (string)owh;
+        return (string)vendorName;
     }
 
     [Jalvavel.Agent.Core.Execution.PermutedMethod("d7d4fab61e7d4ae79aba7122b1aac631")]
-    private System.Tuple<string, string, string> aivBody()
+    private System.Tuple<string, string, string> ProductBody()
     {
-        return (System.Tuple<string, string, string>)owg;
+        return (System.Tuple<string, string, string>)product;
     }
 
     /// <summary>
     /// The text of the "nu" information that the host handed in.
     /// </summary>
     [Jalvavel.Agent.Core.Execution.PermutedMethod("b3a2f42b00ca4f87b5f1f030d5d030fc")]
-    private string aiwBody()
+    private string HostInformationBody()
     {
-        return System.Convert.ToString(((Mr2072_fensadex)owi).usg, System.Globalization.CultureInfo.InvariantCulture);
+        return System.Convert.ToString(((DistributorContext)source).information, System.Globalization.CultureInfo.InvariantCulture);
     }
 }

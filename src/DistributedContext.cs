@@ -1,19 +1,19 @@
-internal sealed class MX2072_fensadex : Jalvavel.Agent.Distributor.IDistributedContext, Jalvavel.Agent.Internal.IHideObjectMembers
+internal sealed class DistributedContext : Jalvavel.Agent.Distributor.IDistributedContext, Jalvavel.Agent.Internal.IHideObjectMembers
 {
     /// <summary>
     /// The first read of Checkout runs the factory, and later reads return that same value.
     /// </summary>
-    private readonly System.Lazy<Jalvavel.Agent.Distributor.ICheckoutContext> mbq;
-    private readonly System.Func<System.Collections.Generic.IEnumerable<string>> mbr;
-    private readonly System.Action<System.Func<System.Collections.Generic.ISet<string>[], System.Collections.Generic.IEnumerable<string>>> mbs;
-    private readonly jJ2072_fensadex mbt;
+    private readonly System.Lazy<Jalvavel.Agent.Distributor.ICheckoutContext> lazyCheckout;
+    private readonly System.Func<System.Collections.Generic.IEnumerable<string>> features;
+    private readonly System.Action<System.Func<System.Collections.Generic.ISet<string>[], System.Collections.Generic.IEnumerable<string>>> acquireFeatures;
+    private readonly Checkouts checkouts;
 
-    public MX2072_fensadex(System.Lazy<Jalvavel.Agent.Distributor.ICheckoutContext> checkout, System.Func<System.Collections.Generic.IEnumerable<string>> getFeatures, System.Action<System.Func<System.Collections.Generic.ISet<string>[], System.Collections.Generic.IEnumerable<string>>> acquire, jJ2072_fensadex notifier)
+    public DistributedContext(System.Lazy<Jalvavel.Agent.Distributor.ICheckoutContext> checkout, System.Func<System.Collections.Generic.IEnumerable<string>> getFeatures, System.Action<System.Func<System.Collections.Generic.ISet<string>[], System.Collections.Generic.IEnumerable<string>>> acquire, Checkouts notifier)
     {
-        mbt = notifier;
-        mbs = acquire;
-        mbr = getFeatures;
-        mbq = checkout;
+        checkouts = notifier;
+        acquireFeatures = acquire;
+        features = getFeatures;
+        lazyCheckout = checkout;
     }
 
     /// <summary>
@@ -23,7 +23,7 @@ internal sealed class MX2072_fensadex : Jalvavel.Agent.Distributor.IDistributedC
     {
         get
         {
-            return mbq.Value;
+            return lazyCheckout.Value;
         }
     }
 
@@ -40,7 +40,7 @@ internal sealed class MX2072_fensadex : Jalvavel.Agent.Distributor.IDistributedC
     [Jalvavel.Agent.Core.Execution.PermutedMethod("65b8dd5957e74ffc88405a3f6228d341")]
     private System.Collections.Generic.ISet<string> GetFeaturesBody()
     {
-        return new System.Collections.Generic.HashSet<string>(mbr());
+        return new System.Collections.Generic.HashSet<string>(features());
     }
 
     /// <summary>
@@ -56,19 +56,19 @@ internal sealed class MX2072_fensadex : Jalvavel.Agent.Distributor.IDistributedC
     [Jalvavel.Agent.Core.Execution.PermutedMethod("3b0fedd9ba6c4098b08edcd3158081db")]
     private void AcquireBody(System.Func<System.Collections.Generic.ISet<string>[], System.Collections.Generic.IEnumerable<string>> selector)
     {
-        mbs(selector);
+        acquireFeatures(selector);
     }
 
     [Jalvavel.Agent.Core.Execution.PermutedMethod("1420da5262834ca8a091a9264063beba")]
     private void AddFeaturesUpdatedBody(System.EventHandler<System.EventArgs> value)
     {
-        mbt.FeaturesUpdated += value;
+        checkouts.FeaturesUpdated += value;
     }
 
     [Jalvavel.Agent.Core.Execution.PermutedMethod("8f9861870c8a4b279d1e39ff40b6f3a3")]
     private void RemoveFeaturesUpdatedBody(System.EventHandler<System.EventArgs> value)
     {
-        mbt.FeaturesUpdated -= value;
+        checkouts.FeaturesUpdated -= value;
     }
 
     event System.EventHandler<System.EventArgs> Jalvavel.Agent.Distributor.IDistributedContext.FeaturesUpdated

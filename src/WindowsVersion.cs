@@ -1,6 +1,6 @@
-internal static class Mj2072_fensadex
+internal static class WindowsVersion
 {
-    internal static bool vco()
+    internal static bool IsWorkstation()
     {
         // Off Windows the method answers false before any native call is attempted.
         if (!System.Runtime.InteropServices.RuntimeInformation.IsOSPlatform(System.Runtime.InteropServices.OSPlatform.Windows))
@@ -10,10 +10,10 @@ internal static class Mj2072_fensadex
 
         // The size field must hold the marshalled size of the struct before it is passed to native
         // code.
-        MN2072_fensadex versionInfo = new MN2072_fensadex() { buj = (uint)System.Runtime.InteropServices.Marshal.SizeOf(typeof(MN2072_fensadex)), bus = 0x1, };
-        ulong conditionMask = Ms2072_fensadex.mli(0ul, 128u, 1);
+        OsVersionInfoEx versionInfo = new OsVersionInfoEx() { osVersionInfoSize = (uint)System.Runtime.InteropServices.Marshal.SizeOf(typeof(OsVersionInfoEx)), productType = 0x1, };
+        ulong conditionMask = Kernel32.VerSetConditionMask(0ul, 128u, 1);
 
-        if (Ms2072_fensadex.mlh(ref versionInfo, 128u, conditionMask))
+        if (Kernel32.VerifyVersionInfo(ref versionInfo, 128u, conditionMask))
         {
             return true;
         }

@@ -1,15 +1,15 @@
 [System.Composition.ExportAttribute]
-internal sealed class Mr2072_fensadex
+internal sealed class DistributorContext
 {
-    internal readonly object usg;
+    internal readonly object information;
 
     /// <summary>
     /// The composition host fills this with whatever is exported under the contract name "nu". It
     /// is stored as given.
     /// </summary>
     [System.Composition.ImportingConstructorAttribute]
-    public Mr2072_fensadex([System.Composition.ImportAttribute("nu")] object source)
+    public DistributorContext([System.Composition.ImportAttribute("nu")] object source)
     {
-        usg = source;
+        information = source;
     }
 }

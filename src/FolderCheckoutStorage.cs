@@ -1,8 +1,8 @@
-internal sealed class MK2072_fensadex : Jalvavel.Agent.Distributor.ICheckoutStorage
+internal sealed class FolderCheckoutStorage : Jalvavel.Agent.Distributor.ICheckoutStorage
 {
-    private readonly string fiq;
+    private readonly string folder;
 
-    public MK2072_fensadex(string folder)
+    public FolderCheckoutStorage(string folder)
     {
         // Failing here surfaces a missing folder at construction rather than at the first read or
         // write.
@@ -11,18 +11,18 @@ internal sealed class MK2072_fensadex : Jalvavel.Agent.Distributor.ICheckoutStor
             throw new System.IO.DirectoryNotFoundException(folder);
         }
 
-        fiq = folder;
+        this.folder = folder;
     }
 
     bool Jalvavel.Agent.Distributor.ICheckoutStorage.Contains(string name)
     {
-        System.IO.FileInfo file = oue(name);
+        System.IO.FileInfo file = GetFile(name);
         return file.Exists;
     }
 
     byte[] Jalvavel.Agent.Distributor.ICheckoutStorage.Load(string name)
     {
-        System.IO.FileInfo file = oue(name);
+        System.IO.FileInfo file = GetFile(name);
         return System.IO.File.ReadAllBytes(file.FullName);
     }
 
@@ -31,7 +31,7 @@ internal sealed class MK2072_fensadex : Jalvavel.Agent.Distributor.ICheckoutStor
     /// </summary>
     void Jalvavel.Agent.Distributor.ICheckoutStorage.Save(string name, byte[] data)
     {
-        System.IO.FileInfo file = oue(name);
+        System.IO.FileInfo file = GetFile(name);
         System.IO.File.WriteAllBytes(file.FullName, data);
     }
 
@@ -40,7 +40,7 @@ internal sealed class MK2072_fensadex : Jalvavel.Agent.Distributor.ICheckoutStor
     /// </summary>
     public void Delete(string name)
     {
-        System.IO.FileInfo file = oue(name);
+        System.IO.FileInfo file = GetFile(name);
         file.Delete();
     }
 
@@ -48,8 +48,8 @@ internal sealed class MK2072_fensadex : Jalvavel.Agent.Distributor.ICheckoutStor
     /// Each item maps to name plus ".dat" inside the folder, so "1" becomes 1.dat there. If name is
     /// rooted, Path.Combine drops the folder.
     /// </summary>
-    private System.IO.FileInfo oue(string name)
+    private System.IO.FileInfo GetFile(string name)
     {
-        return new System.IO.FileInfo(System.IO.Path.Combine(fiq, name + ".dat"));
+        return new System.IO.FileInfo(System.IO.Path.Combine(folder, name + ".dat"));
     }
 }
