@@ -2,7 +2,7 @@
 [System.Composition.ExportMetadataAttribute("PermutationId", (object)"fensadex-4.1.2072.29")]
 internal sealed class DistributorsContext : Jalvavel.Agent.Distributor.IDistributorsContext, Jalvavel.Agent.Internal.IHideObjectMembers
 {
-    private const string LegacyServiceVersion = "3.2.1946";
+    private const string FallbackServiceVersion = "3.2.1946";
 
     [System.Serializable]
     private sealed class Lambdas
@@ -103,7 +103,7 @@ internal sealed class DistributorsContext : Jalvavel.Agent.Distributor.IDistribu
 
     /// <summary>
     /// A distributor that has no version endpoint is one older than the version endpoint, which
-    /// answers as version LegacyServiceVersion.
+    /// answers as version FallbackServiceVersion.
     /// </summary>
     [Jalvavel.Agent.Core.Execution.PermutedMethod("fdf598e2e4cc42bca4a83ec505698f17")]
     private string ServiceVersionBody(System.Uri baseUri)
@@ -114,7 +114,7 @@ internal sealed class DistributorsContext : Jalvavel.Agent.Distributor.IDistribu
         }
         catch (System.ServiceModel.EndpointNotFoundException)
         {
-            return LegacyServiceVersion;
+            return FallbackServiceVersion;
         }
     }
 

@@ -5,30 +5,30 @@ using Jalvavel.Agent.Internal;
 
 public sealed class es2072_fensadex : ICheckout, IHideObjectMembers
 {
-    private readonly Func<ISet<string>> urs;
-    private readonly Func<DateTime> urt;
-    private readonly Action uru;
+    private readonly Func<ISet<string>> features;
+    private readonly Func<DateTime> validUntil;
+    private readonly Action relinquish;
     /// <summary>
     /// Each member calls its delegate on every access, so Features and ValidUntil are read fresh
     /// and never cached here.
     /// </summary>
     public es2072_fensadex(Func<ISet<string>> getFeatures, Func<DateTime> getValidUntil, Action relinquish)
     {
-        urs = getFeatures;
-        urt = getValidUntil;
-        uru = relinquish;
+        features = getFeatures;
+        validUntil = getValidUntil;
+        this.relinquish = relinquish;
     }
     ISet<string> ICheckout.Features
     {
-        get { return urs(); }
+        get { return features(); }
     }
     DateTime ICheckout.ValidUntil
     {
-        get { return urt(); }
+        get { return validUntil(); }
     }
     void ICheckout.Relinquish()
     {
-        uru();
+        relinquish();
     }
     System.Type IHideObjectMembers.GetType()
     {

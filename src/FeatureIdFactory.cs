@@ -1,12 +1,12 @@
 using Norrovo.Distributor.Contracts.Client.Allocation;
 
-internal static class HJ2080_fensadex
+internal static class FeatureIdFactory
 {
-    internal static FeatureId gay(string am)
+    internal static FeatureId Create(string name)
     {
         return new FeatureId
         {
-            Name = am
+            Name = name
         };
     }
 }

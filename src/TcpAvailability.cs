@@ -1,18 +1,18 @@
 using System.Net.Sockets;
 
-internal class Ho2080_fensadex
+internal class TcpAvailability
 {
-    private readonly Hi2080_fensadex cgo;
+    private readonly ServiceAddressProvider addresses;
 
-    public Ho2080_fensadex(Hi2080_fensadex bi)
+    public TcpAvailability(ServiceAddressProvider addresses)
     {
-        this.cgo = bi;
+        this.addresses = addresses;
     }
 
-    public bool evk()
+    public bool IsReachable()
     {
         var tcpEndPoint = "Namespace.I";
-        var tcpEndpointUri = cgo.tun(tcpEndPoint);
+        var tcpEndpointUri = addresses.GetVendorLocation(tcpEndPoint);
         try
         {
             using (var tcpClient = new TcpClient(tcpEndpointUri.Host, tcpEndpointUri.Port))

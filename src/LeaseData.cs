@@ -2,18 +2,18 @@ using Jalvavel.Agent.Core.Execution;
 using System;
 using System.Collections.Generic;
 
-internal class Wx2080_fensadex
+internal class LeaseData
 {
-    public Wg2080_fensadex[] _A;
+    public LeaseFeature[] _A;
     public DateTime _B;
     public DateTime _C;
     public Dictionary<string, byte[]> _D;
     public int _E;
     
-    public Wg2080_fensadex[] mbz
+    public LeaseFeature[] Features
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        get{ return (Wg2080_fensadex[])(PermutedExecutionServices.ExecuteMethod(
+        get{ return (LeaseFeature[])(PermutedExecutionServices.ExecuteMethod(
             this,
             "2577a675f5aa487b86786ba7f9c0ab0c",
             "DFFB51F3B7534C9886051B12E82AB749",
@@ -22,7 +22,7 @@ internal class Wx2080_fensadex
             null));}
     }
 
-    public DateTime mca
+    public DateTime Issued
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         get{ return (DateTime)(PermutedExecutionServices.ExecuteMethod(
@@ -34,7 +34,7 @@ internal class Wx2080_fensadex
             null));}
     }
 
-    public DateTime mcb
+    public DateTime Expires
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         get{ return (DateTime)(PermutedExecutionServices.ExecuteMethod(
@@ -46,7 +46,7 @@ internal class Wx2080_fensadex
             null));}
     }
 
-    public Dictionary<string, byte[]> mcc
+    public Dictionary<string, byte[]> Attributes
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         get{ return (Dictionary<string, byte[]>)(PermutedExecutionServices.ExecuteMethod(
@@ -58,7 +58,7 @@ internal class Wx2080_fensadex
             null));}
     }
 
-    public int mcd
+    public int Revision
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         get{ return (int)(PermutedExecutionServices.ExecuteMethod(

@@ -3,12 +3,12 @@ using System.Globalization;
 using System.Linq.Expressions;
 using System.Reflection;
 
-internal static class Wr2080_fensadex
+internal static class MemberAccessExtensions
 {
-    internal static MemberExpression vgm(
-        this LambdaExpression dm)
+    internal static MemberExpression GetMemberExpression(
+        this LambdaExpression expression)
     {
-        MemberExpression memberExpression = dm.Body as MemberExpression;
+        MemberExpression memberExpression = expression.Body as MemberExpression;
         if (memberExpression != null)
         {
             PropertyInfo propertyInfo = memberExpression.Member as PropertyInfo;

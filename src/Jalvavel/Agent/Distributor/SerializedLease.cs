@@ -9,13 +9,13 @@ namespace Jalvavel.Agent.Distributor
 	/// <summary>
 	/// Cached product state. The lock field guards the factory object and its cancellation source.
 	/// </summary>
-	internal sealed class _Service_ServiceProvider_ServiceFactoryProduct_
+	internal sealed class SerializedLease
 	{
 		private object _serviceProvider_ServiceFactoryLock;
 		private object _serviceProvider_ServiceFactory;
 		private object _serviceProvider_ServiceFactoryCancellationTokenSource;
 
-		private _Service_ServiceProvider_ServiceFactoryProduct_()
+		private SerializedLease()
 		{
 		}
 

@@ -1,11 +1,11 @@
 using Jalvavel.Agent.Core.Execution;
 
-internal class Wg2080_fensadex
+internal class LeaseFeature
 {
     public string _A;
     public bool _B;
 
-    public string gqd
+    public string Name
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         get{ return (string)(PermutedExecutionServices.ExecuteMethod(
@@ -17,7 +17,7 @@ internal class Wg2080_fensadex
             null));}
     }
 
-    public bool gqe
+    public bool Enabled
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         get{ return (bool)(PermutedExecutionServices.ExecuteMethod(

@@ -11,7 +11,7 @@ namespace Jalvavel.Agent.Distributor
 	/// One checkout that can be taken now. Acquire passes this entry's id together with the
 	/// caller's chosen end time to the owner's acquire action.
 	/// </summary>
-	internal sealed class _ICheckoutAcquire_ : IAvailableCheckout, IHideObjectMembers
+	internal sealed class OfferedCheckout : IAvailableCheckout, IHideObjectMembers
 	{
 		private readonly string _id;
 		/// <summary>
@@ -21,7 +21,7 @@ namespace Jalvavel.Agent.Distributor
 		private readonly DateTime _availableUntil;
 		private readonly Action<string, DateTime> _acquire;
 
-		public _ICheckoutAcquire_(string id, DateTime availableUntil, Action<string, DateTime> acquire)
+		public OfferedCheckout(string id, DateTime availableUntil, Action<string, DateTime> acquire)
 		{
 			_acquire = acquire;
 			_id = id;

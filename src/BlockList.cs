@@ -1,10 +1,10 @@
 using Jalvavel.Agent.Core.Execution;
 
-internal class HE2080_fensadex
+internal class BlockList
 {
-    public byte[][] ifu;
+    public byte[][] blocks;
 
-    public byte[][] hmk
+    public byte[][] Blocks
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         get{ return (byte[][])(PermutedExecutionServices.ExecuteMethod(

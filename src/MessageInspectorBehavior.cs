@@ -4,13 +4,13 @@ using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
 using System.ServiceModel.Dispatcher;
 
-internal sealed class Hn2080_fensadex : IEndpointBehavior
+internal sealed class MessageInspectorBehavior : IEndpointBehavior
 {
-    private readonly Func<IClientMessageInspector> bmj;
+    private readonly Func<IClientMessageInspector> inspectorFactory;
 
-    public Hn2080_fensadex(Func<IClientMessageInspector> i)
+    public MessageInspectorBehavior(Func<IClientMessageInspector> inspectorFactory)
     {
-        bmj = i;
+        this.inspectorFactory = inspectorFactory;
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -1,16 +1,16 @@
 using P_ = Norrovo.Distributor.Contracts;
 using Jalvavel.Agent.Core.Execution;
 
-internal class Hw2080_fensadex
+internal class SessionHolder
 {
-    private Hb2080_fensadex osh;
+    private SessionTicket token;
 
-    internal Hb2080_fensadex ekt
+    internal SessionTicket Token
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         get
         {
-            return (Hb2080_fensadex)PermutedExecutionServices.ExecuteMethod(
+            return (SessionTicket)PermutedExecutionServices.ExecuteMethod(
                 this,
                 "c07da685481f4d06a957d9c222504127",
                 "DFFB51F3B7534C9886051B12E82AB749",
@@ -33,9 +33,9 @@ internal class Hw2080_fensadex
     }
 }
 
-internal sealed class Hb2080_fensadex
+internal sealed class SessionTicket
 {
-    private string bbt;
-    private byte[] bbu;
-    private byte[] bbv;
+    private string id;
+    private byte[] data;
+    private byte[] signature;
 }

@@ -2,35 +2,35 @@ using System;
 using Jalvavel.Agent.Distributor;
 using Jalvavel.Agent.Internal;
 
-internal sealed class ea2072_fensadex : IAvailableCheckout, IHideObjectMembers
+internal sealed class PoolCheckout : IAvailableCheckout, IHideObjectMembers
 {
-    private readonly string lrn;
-    private readonly DateTime lro;
-    private readonly Action<string, DateTime> lrp;
+    private readonly string id;
+    private readonly DateTime availableUntil;
+    private readonly Action<string, DateTime> acquire;
     /// <summary>
     /// The acquire callback receives this checkout's id together with the requested end time.
     /// </summary>
-    public ea2072_fensadex(string id, DateTime availableUntil, Action<string, DateTime> acquire)
+    public PoolCheckout(string id, DateTime availableUntil, Action<string, DateTime> acquire)
     {
-        lrp = acquire;
-        lrn = id;
-        lro = availableUntil;
+        this.acquire = acquire;
+        this.id = id;
+        this.availableUntil = availableUntil;
     }
     void IAvailableCheckout.Acquire(DateTime until)
     {
         // The requested time is passed on as given; it is not compared with AvailableUntil here.
-        lrp(lrn, until);
+        acquire(id, until);
     }
     DateTime IAvailableCheckout.AvailableUntil
     {
-        get { return lro; }
+        get { return availableUntil; }
     }
     string IAvailableCheckout.Id
     {
-        get { return lrn; }
+        get { return id; }
     }
     System.Type IHideObjectMembers.GetType()
     {
         return base.GetType();
     }
-} // ea2072_fensadex
+} // PoolCheckout

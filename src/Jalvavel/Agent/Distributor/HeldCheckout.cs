@@ -12,13 +12,13 @@ namespace Jalvavel.Agent.Distributor
 	/// A view of the current checkout whose values are read through delegates on every access, so
 	/// Features and ValidUntil reflect the state at the moment they are read.
 	/// </summary>
-	internal sealed class _Checkout_ : ICheckout, IHideObjectMembers
+	internal sealed class HeldCheckout : ICheckout, IHideObjectMembers
 	{
 		private readonly Func<ISet<string>> _features;
 		private readonly Func<DateTime> _validUntil;
 		private readonly Action _relinquish;
 
-		public _Checkout_(Func<ISet<string>> features, Func<DateTime> validUntil, Action relinquish)
+		public HeldCheckout(Func<ISet<string>> features, Func<DateTime> validUntil, Action relinquish)
 		{
 			_features = features;
 			_validUntil = validUntil;

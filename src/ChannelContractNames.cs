@@ -1,0 +1,7 @@
+internal class ChannelContractNames
+{
+    internal string Resolve<TChannel>()
+    {
+        return typeof(TChannel).FullName;
+    }
+}

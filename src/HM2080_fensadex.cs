@@ -1,3 +1,0 @@
-internal class HM2080_fensadex : HZ2080_fensadex
-{
-}
