@@ -1,6 +1,6 @@
 // Does the agent host's part, and no more: composes the plug-in, hands in the "nu" product
 // information, the distributor's address and a folder as the product's configuration store, and
-// runs the four jobs of the exports whose PermutationId is fensadex-4.1.2072.29.
+// calls each export whose PermutationId is fensadex-4.1.2072.29.
 // Usage: dotnet run --project example -- http://127.0.0.1:8731/ [store-folder]
 using System;
 using System.Collections.Generic;
