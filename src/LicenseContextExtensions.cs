@@ -13,7 +13,7 @@ internal static class LicenseContextExtensions
 
     /// <summary>
     /// The licence context: the vendor as organization, the vendor name and the host's information
-    /// as account, the product as contact.
+    /// as account, and the product.
     /// </summary>
     [Jalvavel.Agent.Core.Execution.PermutedMethod("9a3b8216c27f41538a805fd1dbcd8ee4")]
     private static System.Collections.Generic.IDictionary<string, byte[]> ToRegistrationMessageBody(LicenseContext entry)

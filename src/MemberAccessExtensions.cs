@@ -17,7 +17,7 @@ internal static class MemberAccessExtensions
                     string.Format(
                         CultureInfo.CurrentCulture,
                         "The property \"{0}\" is read-only.",
-                        (object)propertyInfo.Name), "propertyPicker");
+                        propertyInfo.Name), "propertyPicker");
             return memberExpression;
         }
         throw new ArgumentException(

@@ -4,41 +4,41 @@ using System.Globalization;
 using System.Linq;
 
 internal static class RegistrationMessage {
-    internal static System.Collections.Generic.IDictionary<string, byte[]> Create(string organization, System.Tuple<string, string> account, System.Tuple<string, string, string> contact, bool flag, System.Tuple<string, int> endpoint) {
-        return Create(organization, account, contact, flag, endpoint, string.Empty);
+    internal static System.Collections.Generic.IDictionary<string, byte[]> Create(string organization, System.Tuple<string, string> account, System.Tuple<string, string, string> product, bool isPreRelease, System.Tuple<string, int> proxy) {
+        return Create(organization, account, product, isPreRelease, proxy, string.Empty);
     }
     
-    internal static System.Collections.Generic.IDictionary<string, byte[]> Create(string organization, System.Tuple<string, string> account, System.Tuple<string, string, string> contact, bool flag, System.Tuple<string, int> endpoint, string provider) {
-        string email = contact.Item1;
-        string department = contact.Item2;
-        string company = contact.Item3;
-        string username = account.Item1;
-        string host_identifier = account.Item2;
-        var vendor = new System.Collections.Generic.Dictionary<string, byte[]>();
-        vendor.Add("35a5f1d7b06d42efbad339ac16844c32", EncodeKeyed(organization, ""));
-        vendor.Add("c5a3a9b4e4e242c996134fc746291c5c", EncodeVariant(username, ""));
-        vendor.Add("65a9f3f74d9c4413acffa15dc16157b3", Encode(System.Environment.UserName));
-        vendor.Add("57f64512e33e47cbac1e1580fe7bb998", EncodeKeyed(System.Environment.UserName, "e74238d3cd2f4ed6aa9da09eb964d8b1"));
-        vendor.Add("43d05b43ca0a4de38fa73c2bc88af4be", Encode(System.Environment.UserDomainName));
-        vendor.Add("56c9ddbc58c44911900cca2fdeca7f6a", EncodeKeyed(System.Environment.UserDomainName, "d275f82a8fe7499d9e18ef1a35db0822"));
-        vendor.Add("e9678e9483f04db987d66967c7adbc94", Encode(host_identifier));
-        vendor.Add("7435617b663e43eda05a7773cb37b982", EncodeKeyed(host_identifier, ""));
-        vendor.Add("bbd3ff5552da4848acc410d709819851", Encode(email));
-        vendor.Add("8e734fcdcf5940e0adc50c993f397af5", Encode(department));
-        vendor.Add("55339e37d96c4e64b8a5e56b9b88d93b", Encode(company));
-        vendor.Add("8079cccae99446f8bee43aB24432be73", Encode(provider));
-        if ((endpoint != null)) {
-            string modphone = endpoint.Item1;
-            string private_ = endpoint.Item2.ToString(System.Globalization.CultureInfo.InvariantCulture);
-            vendor.Add("3e73bd6ae0034c53b6b873e18279090b", EncodeKeyed(modphone, ""));
-            vendor.Add("e560f1a0941c43fd8312a5a2b533fd25", Encode(modphone));
-            vendor.Add("6ffd988e0ad945ae95358e4c19ef50dd", Encode(private_));
-            vendor.Add("42424a2abca244a6b7129dc3e5432018", EncodeKeyed(private_, ""));
+    internal static System.Collections.Generic.IDictionary<string, byte[]> Create(string organization, System.Tuple<string, string> account, System.Tuple<string, string, string> product, bool isPreRelease, System.Tuple<string, int> proxy, string provider) {
+        string vendor = product.Item1;
+        string productName = product.Item2;
+        string version = product.Item3;
+        string accountName = account.Item1;
+        string hostIdentifier = account.Item2;
+        var values = new System.Collections.Generic.Dictionary<string, byte[]>();
+        values.Add("35a5f1d7b06d42efbad339ac16844c32", EncodeKeyed(organization, ""));
+        values.Add("c5a3a9b4e4e242c996134fc746291c5c", EncodeVariant(accountName, ""));
+        values.Add("65a9f3f74d9c4413acffa15dc16157b3", Encode(System.Environment.UserName));
+        values.Add("57f64512e33e47cbac1e1580fe7bb998", EncodeKeyed(System.Environment.UserName, "e74238d3cd2f4ed6aa9da09eb964d8b1"));
+        values.Add("43d05b43ca0a4de38fa73c2bc88af4be", Encode(System.Environment.UserDomainName));
+        values.Add("56c9ddbc58c44911900cca2fdeca7f6a", EncodeKeyed(System.Environment.UserDomainName, "d275f82a8fe7499d9e18ef1a35db0822"));
+        values.Add("e9678e9483f04db987d66967c7adbc94", Encode(hostIdentifier));
+        values.Add("7435617b663e43eda05a7773cb37b982", EncodeKeyed(hostIdentifier, ""));
+        values.Add("bbd3ff5552da4848acc410d709819851", Encode(vendor));
+        values.Add("8e734fcdcf5940e0adc50c993f397af5", Encode(productName));
+        values.Add("55339e37d96c4e64b8a5e56b9b88d93b", Encode(version));
+        values.Add("8079cccae99446f8bee43aB24432be73", Encode(provider));
+        if ((proxy != null)) {
+            string proxyHost = proxy.Item1;
+            string proxyPort = proxy.Item2.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            values.Add("3e73bd6ae0034c53b6b873e18279090b", EncodeKeyed(proxyHost, ""));
+            values.Add("e560f1a0941c43fd8312a5a2b533fd25", Encode(proxyHost));
+            values.Add("6ffd988e0ad945ae95358e4c19ef50dd", Encode(proxyPort));
+            values.Add("42424a2abca244a6b7129dc3e5432018", EncodeKeyed(proxyPort, ""));
         }
-        vendor.Add("ef2c3ffa76cb457784101f0530a60e4c", Encode(flag.ToString(System.Globalization.CultureInfo.InvariantCulture)));
+        values.Add("ef2c3ffa76cb457784101f0530a60e4c", Encode(isPreRelease.ToString(System.Globalization.CultureInfo.InvariantCulture)));
         var message = new System.Collections.Generic.Dictionary<string, byte[]>();
-        foreach (string key in vendor.Keys.ToArray()) {
-            message[key] = Mask(vendor[key]);
+        foreach (string key in values.Keys.ToArray()) {
+            message[key] = Mask(values[key]);
         }
         return message;
     }
