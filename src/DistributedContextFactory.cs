@@ -117,7 +117,7 @@ internal sealed class DistributedContextFactory : Jalvavel.Agent.Distributor.Int
     private Jalvavel.Agent.Distributor.ICheckoutContext CreateCheckoutContextBody(Iq2072_fensadex productId, System.Func<Jalvavel.Agent.Storage.Internal.IInternalConfigurationStore> getConfigurationStore)
     {
         var scope = new CheckoutScope { Factory = this, ProductId = productId, GetConfigurationStore = getConfigurationStore };
-        scope.Product = productId.ToProductTuple();
+        scope.Product = productId.ToTuple();
         scope.Store = getConfigurationStore();
         return new Jalvavel.Agent.Distributor.CheckoutContext
         {
@@ -125,7 +125,7 @@ internal sealed class DistributedContextFactory : Jalvavel.Agent.Distributor.Int
             _httpClientProvider = createHttpClient,
             _sync = new object(),
             _current = new System.Action<object>(scope.Refresh),
-            _checkoutStorageFactory = new CheckoutFiles(new Jalvavel.Agent.Distributor.Internal.CheckoutStorage(scope.OpenStorage)),
+            _checkoutFiles = new CheckoutFiles(new Jalvavel.Agent.Distributor.Internal.CheckoutStorage(scope.OpenStorage)),
             _context = new System.Func<LicenseContext>(scope.CreateLicenseContext),
         };
     }

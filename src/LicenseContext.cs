@@ -13,7 +13,7 @@ internal sealed class LicenseContext
     }
 
     /// <summary>
-    /// product uses the three-string shape that ProductIdentityExtensions.ToProductTuple builds,
+    /// product uses the three-string shape that ProductIdentityExtensions.ToTuple builds,
     /// (Vendor, Product, Version). CheckoutScope.CreateLicenseContext passes the string from the
     /// vendor name source as name.
     /// </summary>

@@ -1,4 +1,3 @@
-using P_ = Norrovo.Distributor.Contracts;
 using Jalvavel.Agent.Core.Execution;
 
 internal class SessionHolder

@@ -27,7 +27,7 @@ namespace Jalvavel.Agent.Distributor
     /// Told, with the licence's vendor name, when the current checkout changes.
     /// </summary>
     internal object _current;
-    internal CheckoutFiles _checkoutStorageFactory;
+    internal CheckoutFiles _checkoutFiles;
 
     /// <summary>
     /// Gives the licence context that each request carries.
@@ -95,7 +95,7 @@ namespace Jalvavel.Agent.Distributor
       var pools = Wrapper(batchCheckout, x => DistributorEndpoint.Open(x.Address).Service<IBatchCheckout>().Call(service => service.AvailableCheckouts(license.ToRegistrationMessage())));
       if (pools == null || pools.Any(pool => pool?.Id == null))
       {
-        ThrowInvalidOperationException(batchCheckout);
+        ThrowIntegrityException(batchCheckout);
       }
 
       return pools;
@@ -123,7 +123,7 @@ namespace Jalvavel.Agent.Distributor
     [PermutedMethod("6fe01859d0a9435a84d52cce8c86fac1")]
     private ICheckout FetchCurrentBody()
     {
-      var files = _checkoutStorageFactory;
+      var files = _checkoutFiles;
       lock (_sync)
       {
         if (!files.HasCheckout() || !new CheckoutLease { _source = files.storage.Load("1") }.Verify(files.LoadContent()))
@@ -168,23 +168,22 @@ namespace Jalvavel.Agent.Distributor
       var lease = new CheckoutLease { _source = checkout };
       if (!lease.Verify(configuration))
       {
-        ThrowInvalidOperationException(batchCheckout);
+        ThrowIntegrityException(batchCheckout);
       }
 
       lock (_sync)
       {
-        _checkoutStorageFactory.storage.Save("1", lease.Serialize());
-        _checkoutStorageFactory.storage.Save("2", configuration);
+        _checkoutFiles.storage.Save("1", lease.Serialize());
+        _checkoutFiles.storage.Save("2", configuration);
       }
 
       CurrentChanged(license);
     }
 
     /// <summary>
-    /// Despite its name this throws DistributorIntegrityException, tagged with the distributor
-    /// address.
+    /// Throws DistributorIntegrityException, tagged with the distributor address.
     /// </summary>
-    private static void ThrowInvalidOperationException(BatchCheckout x)
+    private static void ThrowIntegrityException(BatchCheckout x)
     {
       throw new DistributorIntegrityException(x.Address);
     }

@@ -61,7 +61,7 @@ namespace Jalvavel.Agent.Distributor.Internal
     [PermutedMethod("77815cd67ba34567924e7086c91ec93b")]
     private static Checkouts CreateCheckoutsBody(Func<HttpClient> distributorProvider, Tuple<Iq2072_fensadex, object> distributorId, Func<CheckoutFiles> checkoutStorageFactory, DistributorContext context)
     {
-      return new Checkouts(distributorProvider, () => LicenseContext.Create(distributorId.Item1.ToProductTuple(), Convert.ToString(distributorId.Item2, System.Globalization.CultureInfo.InvariantCulture), context), checkoutStorageFactory);
+      return new Checkouts(distributorProvider, () => LicenseContext.Create(distributorId.Item1.ToTuple(), Convert.ToString(distributorId.Item2, System.Globalization.CultureInfo.InvariantCulture), context), checkoutStorageFactory);
     }
   }
 }
