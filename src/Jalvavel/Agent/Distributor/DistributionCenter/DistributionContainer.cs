@@ -5,7 +5,7 @@ namespace Jalvavel.Agent.Distributor.DistributionCenter
 {
     class DistributionContainer : ChannelFactoryProvider
     {
-        public DistributionContainer(ServiceUriProvider catalog, IChannelFactoryCreator resolver, ContractNameResolver scope) : base(catalog, resolver, scope) { }
+        public DistributionContainer(ServiceUriProvider serviceUri, IChannelFactoryCreator factoryCreator, ContractNameResolver contractNames) : base(serviceUri, factoryCreator, contractNames) { }
         /// <summary>
         /// T must be a reference type; each call wraps CreateFactory&lt;T&gt;()'s result in a new holder.
         /// </summary>
